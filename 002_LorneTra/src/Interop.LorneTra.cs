@@ -311,6 +311,24 @@ namespace LorneTra
                 int y);
     
     /// <summary>
+    /// The coclass interface: the control's methods under the _DPLCamV DispIds.
+    /// </summary>
+    [Guid("3CF2A860-9AD8-4E17-BAB3-C2E1EEE9DF9D")]
+    [CoClass(typeof(PLCamVClass))]
+    [ComImport()]
+    public interface PLCamV : _DPLCamV, _DPLCamVEvents_Event
+    {
+    }
+    
+    /// <summary>
+    /// The event side of the coclass; the Windows Forms wrapper raises the events itself.
+    /// </summary>
+    [ComVisible(false)]
+    public interface _DPLCamVEvents_Event
+    {
+    }
+    
+    /// <summary>
     /// The double NUL at the end of the ComSourceInterfaces string ends the list of event interface
     /// names, which here holds just _DPLCamVEvents.
     /// </summary>

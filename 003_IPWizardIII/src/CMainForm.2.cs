@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Diagnostics;
 using System.Xml.XPath;
-using IP_Wizard_III.Views.WirelessModeAPItem;
 
 namespace IP_Wizard_III
 {

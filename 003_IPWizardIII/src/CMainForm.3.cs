@@ -1,13 +1,8 @@
-using IP_Wizard_III.Locale;
-using IP_Wizard_III.Object_Library;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using XCoolForm;
-using XMessageBox;
-using XSkinManager;
-using XTabControl;
 
 namespace IP_Wizard_III
 {

@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using IP_Wizard_III.Tool;
-using Http;
 using XCoolForm;
-using PR;
-using PLCAMV;
 
 
 
@@ -697,7 +694,6 @@ namespace IP_Wizard_III
             this.m_S_SetProgressBarVisibleState(true);
         }
 
-        private ListViewItem vm_cSelectedItem;
         private void m_S_backup_IpCamSelectedItem()
         {
             if (this.IpCamListView.SelectedItems.Count > 0)
@@ -789,14 +785,14 @@ namespace IP_Wizard_III
         #endregion
 
         #region Abstraction Layer
-        private HttpConnectPrepareData m_F_t_HttpConnectPrepare_InterfaceUpdate(string vm_sMac, string vm_sUserName, string vm_sPassWord)
+        private HttpConnectPrepareData m_F_t_HttpConnectPrepare_InterfaceUpdate(string m_str, string m_user, string m_password)
         {
-            HttpConnectPrepareData vl_tHttpResult = MC.m_F_s_HttpConnectPrepare(vm_sMac, vm_sUserName, vm_sPassWord);
+            HttpConnectPrepareData vl_tHttpResult = MC.m_F_s_HttpConnectPrepare(m_str, m_user, m_password);
             return vl_tHttpResult;
         }
-        private httpResponse m_F_t_CgiCommand_InterfaceUpdate(string vm_sProtocol, string vm_sIp, int vm_nPort, string vm_sCmd, string vm_sUserName, string vm_sPassWord, int vm_nTimeout = 7000, bool vm_bReturnContent = true)
+        private httpResponse m_F_t_CgiCommand_InterfaceUpdate(string m_ssProtocol, string m_sIp, int m_nPort, string m_scmd, string m_sUser, string m_sPw, int m_nTimeout = 7000, bool m_bSkipResponse = false)
         {
-            httpResponse vl_tHttpResponse = MC.m_F_t_CgiCommand(vm_sProtocol, vm_sIp, vm_nPort, vm_sCmd, vm_sUserName, vm_sPassWord, vm_nTimeout, vm_bReturnContent);
+            httpResponse vl_tHttpResponse = MC.m_F_t_CgiCommand(m_ssProtocol, m_sIp, m_nPort, m_scmd, m_sUser, m_sPw, m_nTimeout, !m_bSkipResponse);
             return vl_tHttpResponse;
         }
         #endregion

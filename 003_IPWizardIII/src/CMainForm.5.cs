@@ -468,7 +468,7 @@ partial class CMainForm
             m_sUser: vm_sUser,
             m_sPw: vm_sPw,                                                
             m_nTimeout: 7000,
-            m_bSkipResponse: true);
+            m_bSkipResponse: false);
 
         // Any status other than "OK" is reported as "Connect fail", the same as an unreachable
         // camera.
@@ -484,7 +484,7 @@ partial class CMainForm
         backgroundWorker_WireLess.ReportProgress(75);
         Thread.Sleep(25);
         vm_tApItem = MC.m_F_tSaveApItemInfo(
-            m_sInfoStr: vm_tRetHttpResponse.vm_sContent);
+            vm_sApInfoStr: vm_tRetHttpResponse.vm_sContent);
         #endregion
     
         #region get network
@@ -502,7 +502,7 @@ partial class CMainForm
             m_sUser: vm_sUser,
             m_sPw: vm_sPw,                                                
             m_nTimeout: 7000,
-            m_bSkipResponse: true);
+            m_bSkipResponse: false);
 
         if (vm_tRetHttpResponse.vm_sStatus != "OK")
         {
@@ -514,7 +514,7 @@ partial class CMainForm
         #endregion
 
         vm_tNetwork_Wireless = MC.m_F_tSaveWirelessIpCamInfo(
-            m_sInfoStr: vm_tRetHttpResponse.vm_sContent);
+            vm_sInfoStr: vm_tRetHttpResponse.vm_sContent);
         // The MAC is stored with '-' in place of ':'.
         vm_tNetwork_Wireless.WireLessMac = vm_tNetwork_Wireless.WireLessMac.Replace(':', '-');
 
@@ -702,7 +702,7 @@ partial class CMainForm
             m_sUser: vm_sUser,
             m_sPw: vm_sPw,                                                
             m_nTimeout: 7000,
-            m_bSkipResponse: true);
+            m_bSkipResponse: false);
 
         if (vm_tRetHttpResponse.vm_sStatus != "OK")
         {

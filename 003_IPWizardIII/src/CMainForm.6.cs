@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using System.Net.NetworkInformation;
-using IP_Wizard_III.Languages;
 using System.Text;
 using Timer = System.Windows.Forms.Timer;
 using System.Threading;
@@ -14,11 +13,9 @@ using System.Threading;
 using Microsoft.Win32;
 using System.Collections.Generic;
 
-using IP_Wizard_III.XMLFunction;
 
 
 using System.Xml.Serialization;
-using IP_Wizard_III.Comparer;
 
 namespace IP_Wizard_III
 {

@@ -11,7 +11,6 @@ using System.Net.Sockets;
 using IP_Wizard_III.Tool;
 using System.Diagnostics;
 using System.Threading;
-using IP_Wizard_III.Itlib;
 
 
 
@@ -245,7 +244,7 @@ namespace IP_Wizard_III
             {
                 int          vm_nIndex      = GB.vg_cBrowsePacketManager.m_F_n_GetIndexByMac(vm_tItemData[i].vm_sMac);
                 SearchType   vm_tSearchType = (SearchType)(GB.vg_cBrowsePacketManager.m_F_t_GetIpCamSearchType(vm_nIndex));
-                if (vm_tSearchType == SearchType.BroadcastPacketLib)
+                if (vm_tSearchType == SearchType.Basic)
                 {
                     // The empty first and last cells keep the five data fields aligned with the
                     // batch-mode columns, which have one extra column at each end.

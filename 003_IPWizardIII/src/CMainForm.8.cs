@@ -10,7 +10,6 @@ using System.Net.Sockets;
 using System.Timers;
 using System.Runtime;
 using System.Collections.Generic;
-using RSAPortalControl;
 
 namespace IP_Wizard_III
 {
@@ -566,7 +565,7 @@ namespace IP_Wizard_III
                             button_Wireless.Enabled = false;
                             button_LAN.Enabled = false;
                         }
-                        else if (vm_tStatus.vm_tSearchType == SearchType.Base)
+                        else if (vm_tStatus.vm_tSearchType == SearchType.Basic)
                         {
                             button_View.Enabled = true;
                             if (vm_tStatus.vm_bListViewSelectedWirelessEnable == true)
@@ -858,12 +857,6 @@ namespace IP_Wizard_III
 
 
 
-        struct timer_wait_tag
-        {
-        public int vm_nWaited_ms;
-        public int vm_nWaitTotal_ms;
-        public string vm_sFinnishCase;
-        }
 
 
 

@@ -17,7 +17,7 @@ namespace IP_Wizard_III
         public ctrlController MC;
         public Font vg_tFontIpCamListViewItem;
         public System.ComponentModel.BackgroundWorker bw;
-        private CMainForm.pictureBox_View_Data vm_tPictureBox_View_Data = null;
+        private CMainForm.pictureBox_View_Data vm_tPictureBox_View_Data;
         private System.Windows.Forms.Label thisTargetLabel;
         private int labelChooserCount;
         private int initX;
