@@ -391,6 +391,40 @@ namespace IP_Wizard_III
             lstv.Invalidate();
         }
 
+        /// <summary>
+        /// Owner drawing is on in batch mode only. The check box column's header shows the state
+        /// its Tag keeps; everything else is drawn as usual.
+        /// </summary>
+        private void IpCamListView_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
+        {
+            if (e.ColumnIndex != 0)
+            {
+                e.DrawDefault = true;
+                return;
+            }
+            e.DrawBackground();
+            bool vm_bChecked = Convert.ToBoolean(e.Header.Tag);
+            Point vm_cLocation = new Point(e.Bounds.Left + 3, e.Bounds.Top + (e.Bounds.Height - 13) / 2);
+            CheckBoxRenderer.DrawCheckBox(e.Graphics, vm_cLocation, vm_bChecked ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
+        }
+
+        private void IpCamListView_DrawItem(object sender, DrawListViewItemEventArgs e)
+        {
+            e.DrawDefault = true;
+        }
+
+        private void IpCamListView_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
+        {
+            e.DrawDefault = true;
+        }
+
+        /// <summary>
+        /// The selection is handled in IpCamListView_SelectedIndexChanged.
+        /// </summary>
+        private void IpCamListView_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
+        {
+        }
+
         private void IpCamListView_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Only a single selection opens a page. With none or several selected, a double-click

@@ -475,6 +475,26 @@ namespace IP_Wizard_III
             m_S_RunSearch();
         }
 
+        private void comboBox_interface_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // While the list is filled at start the locker is set, and the card is chosen there.
+            if (GB.vg_bBoujourChangeLocker)
+            {
+                return;
+            }
+            comboBox_interface_Change(comboBox_interface.SelectedIndex);
+        }
+
+        /// <summary>
+        /// The chosen card becomes the one the search goes out through, and the Bonjour address
+        /// moves to it.
+        /// </summary>
+        private void comboBox_interface_Change(int vm_nIndex)
+        {
+            ComboboxItem item = comboBox_interface.Items[vm_nIndex] as ComboboxItem;
+            GB.vg_cBonjour.m_S_ChangeNewBonjourIp(item.vm_sValue);
+        }
+
         private void m_S_InitcomboBox_Language()
         {
             // An empty language list is treated as fatal because the combo box would have nothing
@@ -587,6 +607,16 @@ namespace IP_Wizard_III
         {
             m_S_MenuButton_Exit_Click();
         }
+
+        /// <summary>
+        /// 按下左側Menu "Batch" 按鈕
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void button_Batch_Click(object sender, EventArgs e)
+        {
+            m_S_MenuButton_BATCH_Click();
+        }
         #endregion
 
         #region button改變圖片func
@@ -641,6 +671,16 @@ namespace IP_Wizard_III
         private void button_Exit_EnabledChanged(object sender, EventArgs e)
         {
             this.button_Exit.BackgroundImage = this.vm_cText.m_F_c_GetPicture("button_Exit", this.button_Exit.Enabled);
+        }
+
+        /// <summary>
+        /// Batch Button Enable狀態改變時
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void button_Batch_EnabledChanged(object sender, EventArgs e)
+        {
+            this.button_Batch.BackgroundImage = this.vm_cText.m_F_c_GetPicture("button_Batch", this.button_Batch.Enabled);
         }
         #endregion
 

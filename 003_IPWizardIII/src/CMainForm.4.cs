@@ -381,6 +381,10 @@ namespace IP_Wizard_III
         {
 
         }
+        private void button_muti_Click(object sender, EventArgs e)
+        {
+
+        }
         #region "提供客戶選擇的label作為指標"
         private void labelChooser_Click(object sender, EventArgs e)
         {

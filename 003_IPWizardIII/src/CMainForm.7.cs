@@ -220,6 +220,56 @@ namespace IP_Wizard_III
 
             m_S_StatusManagerUI_SetEnableByStatus();
         }
+        private void textBox_Finder_FindText_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                m_S_Finder_Find();
+            }
+        }
+
+        private void pictureBox_Finder_FindSubmit_Click(object sender, EventArgs e)
+        {
+            m_S_Finder_Find();
+        }
+
+        private void button_Finder_GoBack_Click(object sender, EventArgs e)
+        {
+            m_S_Finder_Back();
+        }
+
+        private void pictureBox_Finder_FindSubmit_EnabledChanged(object sender, EventArgs e)
+        {
+            if (pictureBox_Finder_FindSubmit.Enabled)
+            {
+                pictureBox_Finder_FindSubmit.Image = Customization.vg_cFindButton_Enable;
+            }
+            else
+            {
+                pictureBox_Finder_FindSubmit.Image = Customization.vg_cFindButton_Disable;
+            }
+        }
+
+        /// <summary>
+        /// Shows the rows of the search list, in their order, with the batch columns and check
+        /// boxes.
+        /// </summary>
+        private void m_S_IpCamListViewChangeToBatchMode()
+        {
+            listViewItemStruct[] vm_tItemData = new listViewItemStruct[IpCamListView.Items.Count];
+            for (int i = 0; i < vm_tItemData.Length; i++)
+            {
+                ListViewItem.ListViewSubItemCollection vm_cCells = IpCamListView.Items[i].SubItems;
+                vm_tItemData[i].vm_sDeviceName = vm_cCells[0].Text;
+                vm_tItemData[i].vm_sIp = vm_cCells[1].Text;
+                vm_tItemData[i].vm_sPort = vm_cCells[2].Text;
+                vm_tItemData[i].vm_sMac = vm_cCells[3].Text;
+                vm_tItemData[i].vm_sFirmwareVersion = vm_cCells[4].Text;
+            }
+            m_S_InitColumnHeaderBatchMode();
+            m_S_IpCamListViewItemsAdd_BatchMode(vm_tItemData);
+        }
+
         /// <summary>
         /// The five cells follow the search-mode columns: name, IP, port, MAC, firmware.
         /// </summary>

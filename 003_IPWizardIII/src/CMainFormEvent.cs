@@ -912,6 +912,24 @@ namespace IP_Wizard_III
             ipAddressControl_DNS2.ForeColor = Customization.vg_sAreaBox_TextBox_TextColor;
         }
 
+        private void ipAddressControl_IP_Address__WIRELESS2_TextChanged(object sender, EventArgs e)
+        {
+            ipAddressControl_IP_Address__WIRELESS2.BackColor = Customization.vg_sAreaBox_TextBox_BackgroundColor;
+            ipAddressControl_IP_Address__WIRELESS2.ForeColor = Customization.vg_sAreaBox_TextBox_TextColor;
+        }
+
+        private void ipAddressControl_Subnet_Mask__WIRELESS2_TextChanged(object sender, EventArgs e)
+        {
+            ipAddressControl_Subnet_Mask__WIRELESS2.BackColor = Customization.vg_sAreaBox_TextBox_BackgroundColor;
+            ipAddressControl_Subnet_Mask__WIRELESS2.ForeColor = Customization.vg_sAreaBox_TextBox_TextColor;
+        }
+
+        private void ipAddressControl_Gateway__WIRELESS2_TextChanged(object sender, EventArgs e)
+        {
+            ipAddressControl_Gateway__WIRELESS2.BackColor = Customization.vg_sAreaBox_TextBox_BackgroundColor;
+            ipAddressControl_Gateway__WIRELESS2.ForeColor = Customization.vg_sAreaBox_TextBox_TextColor;
+        }
+
         private void radioButton_Static_IP__WIRELESS2_CheckedChanged(object sender, EventArgs e)
         {
             m_S_DhcpOrStaticIp_ChangeObj_EnableOrDisable();
@@ -919,6 +937,233 @@ namespace IP_Wizard_III
         }
 
         
+        #endregion
+
+        #region Batch
+        private void button_Next__BATCH_Click(object sender, EventArgs e)
+        {
+            if (radioButton_Batch_Firmware_Upgrade__BATCH.Checked)
+            {
+                vm_cStatusManager.m_S_SetPageBatchFirmware();
+                tabControl_Sub.SelectedTab = tabPage_BATCH_FIRMWARE;
+            }
+            else if (radioButton_Batch_Backup_Setting__BATCH.Checked)
+            {
+                vm_cStatusManager.m_S_SetPageBatchBackup();
+                tabControl_Sub.SelectedTab = tabPage_BATCH_BACKUP;
+            }
+            else if (radioButton_Batch_Restore_Setting__BATCH.Checked)
+            {
+                vm_cStatusManager.m_S_SetPageBatchRestore();
+                tabControl_Sub.SelectedTab = tabPage_RESTORE;
+            }
+            else
+            {
+                vm_cStatusManager.m_S_SetPageBatchFactory();
+                tabControl_Sub.SelectedTab = tabPage_FACTORY;
+            }
+            m_S_StatusManagerUI_SetEnableByStatus();
+        }
+
+        /// <summary>
+        /// Leaves batch mode: the list goes back to the search columns through a new search.
+        /// </summary>
+        private void button_Back__BATCH_Click(object sender, EventArgs e)
+        {
+            tabControl_Sub.SelectedTab = tabPage_Sub;
+            vm_nSearchWaitTimeSec = 0;
+            m_S_RunSearch();
+        }
+
+        private void m_S_BackToBatchPage()
+        {
+            vm_cStatusManager.m_S_SetPageBatch();
+            m_S_StatusManagerUI_SetEnableByStatus();
+            tabControl_Sub.SelectedTab = tabPage_BATCH;
+        }
+
+        private void button_Back__BATCH_FIRMWARE_Click(object sender, EventArgs e)
+        {
+            m_S_BackToBatchPage();
+        }
+
+        private void button_Back__BATCH_BACKUP_Click(object sender, EventArgs e)
+        {
+            m_S_BackToBatchPage();
+        }
+
+        private void button_Back__BATCH_RESTORE_Click(object sender, EventArgs e)
+        {
+            m_S_BackToBatchPage();
+        }
+
+        private void button_Back__BATCH_FACTORY_Click(object sender, EventArgs e)
+        {
+            m_S_BackToBatchPage();
+        }
+
+        private void button_Back__BATCH_DONE_Click(object sender, EventArgs e)
+        {
+            m_S_BackToBatchPage();
+        }
+
+        private void button_Finish__BATCH_DONE_Click(object sender, EventArgs e)
+        {
+            axPLCamV.Stop();
+            vm_nSearchWaitTimeSec = 0;
+            m_S_RunSearch();
+        }
+
+        private void button_Browse__BATCH_FIRMWARE_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog vm_cDialog = new OpenFileDialog())
+            {
+                if (vm_cDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    textBox_Path__BATCH_FIRMWARE.Text = vm_cDialog.FileName;
+                }
+            }
+        }
+
+        private void button_Browse__BATCH_BACKUP_Click(object sender, EventArgs e)
+        {
+            m_S_BrowseFolder(textBox_Path__BATCH_BACKUP);
+        }
+
+        private void button_Browse__BATCH_RESTORE_Click(object sender, EventArgs e)
+        {
+            m_S_BrowseFolder(textBox_Path__BATCH_RESTORE);
+        }
+
+        private void m_S_BrowseFolder(TextBox vm_cPathTextBox)
+        {
+            using (FolderBrowserDialog vm_cDialog = new FolderBrowserDialog())
+            {
+                vm_cDialog.SelectedPath = vm_cPathTextBox.Text;
+                if (vm_cDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    vm_cPathTextBox.Text = vm_cDialog.SelectedPath;
+                }
+            }
+        }
+
+        private void button_Apply__BATCH_FIRMWARE_Click(object sender, EventArgs e)
+        {
+            string vm_sPath = textBox_Path__BATCH_FIRMWARE.Text;
+            m_S_BatchApply(vm_sPath, vm_sMac => vm_sPath,
+                d => Httper.m_F_t_FirmwareUpgrade(d.vm_sProtocol, d.vm_sIp, d.vm_nPort, d.vm_sUser, d.vm_sPassword, d.vm_sPath));
+        }
+
+        private void button_Apply__BATCH_BACKUP_Click(object sender, EventArgs e)
+        {
+            string vm_sPath = textBox_Path__BATCH_BACKUP.Text;
+            m_S_BatchApply(vm_sPath, vm_sMac => m_F_s_BackupFilePath(vm_sPath, vm_sMac),
+                d => Httper.m_F_t_Backup(d.vm_sProtocol, d.vm_sIp, d.vm_nPort, d.vm_sUser, d.vm_sPassword, d.vm_sPath));
+        }
+
+        private void button_Apply__BATCH_RESTORE_Click(object sender, EventArgs e)
+        {
+            string vm_sPath = textBox_Path__BATCH_RESTORE.Text;
+            m_S_BatchApply(vm_sPath, vm_sMac => m_F_s_BackupFilePath(vm_sPath, vm_sMac),
+                d => Httper.m_F_t_Restore(d.vm_sProtocol, d.vm_sIp, d.vm_nPort, d.vm_sUser, d.vm_sPassword, d.vm_sPath));
+        }
+
+        private void button_Apply__BATCH_FACTORY_Click(object sender, EventArgs e)
+        {
+            m_S_BatchApply(null, vm_sMac => null,
+                d => Httper.m_F_t_FactoryDefault(d.vm_sProtocol, d.vm_sIp, d.vm_nPort, d.vm_sUser, d.vm_sPassword));
+        }
+
+        /// <summary>
+        /// Each camera's backup file in the chosen folder, named as label_NamingRule__BATCH_BACKUP
+        /// says: Mac_Backup.bin.
+        /// </summary>
+        private static string m_F_s_BackupFilePath(string vm_sFolder, string vm_sMac)
+        {
+            return System.IO.Path.Combine(vm_sFolder, vm_sMac + "_Backup.bin");
+        }
+
+        /// <summary>
+        /// Collects the checked rows with the user name and password. A page that needs a path
+        /// (vm_sPath not null) and has none, or no checked row, gets the invalid-data message and
+        /// nothing is sent.
+        /// </summary>
+        private void m_S_BatchApply(string vm_sPath, Func<string, string> vm_fCameraPath, Func<BatchConnectData, httpResponse> vm_fSend)
+        {
+            BatchApply vm_tBatchApply = new BatchApply();
+            vm_tBatchApply.vm_tListBatchConnectData = new System.Collections.Generic.List<BatchConnectData>();
+            foreach (ListViewItem vm_cItem in IpCamListView.CheckedItems)
+            {
+                BatchConnectData vm_tData = new BatchConnectData();
+                vm_tData.vm_sMac = vm_cItem.SubItems[4].Text;
+                vm_tData.vm_sUser = textBox_UserName.Text;
+                vm_tData.vm_sPassword = textBox_Password.Text;
+                vm_tData.vm_sPath = vm_fCameraPath(vm_tData.vm_sMac);
+                vm_tData.vm_nItemIndex = vm_cItem.Index;
+                vm_tBatchApply.vm_tListBatchConnectData.Add(vm_tData);
+            }
+            if (vm_sPath == "" || vm_tBatchApply.vm_tListBatchConnectData.Count == 0)
+            {
+                this.Enabled = false;
+                MB.m_S_Error(vm_cText.m_F_s_GetText("messagebox_IPWizard_III_title").vm_sText, vm_cText.m_F_s_GetText("messagebox_The_data_is_invalid").vm_sText);
+                this.Enabled = true;
+                return;
+            }
+            vm_cStatusManager.m_S_BatchLoadingStatus();
+            m_S_StatusManagerUI_SetEnableByStatus();
+            m_S_SetProgressBarVisibleState(true);
+            Thread vm_cThread = new Thread(() => m_S_BatchApplyRun(vm_tBatchApply, vm_fSend));
+            vm_cThread.IsBackground = true;
+            vm_cThread.Start();
+        }
+
+        /// <summary>
+        /// Runs on a worker thread: each camera is reached as the other jobs reach it (its own or
+        /// its Bonjour address, after the login check), and its result goes into the row's status
+        /// column. The done page then shows how many succeeded and failed.
+        /// </summary>
+        private void m_S_BatchApplyRun(BatchApply vm_tBatchApply, Func<BatchConnectData, httpResponse> vm_fSend)
+        {
+            System.Collections.Generic.List<BatchConnectData> vm_tList = vm_tBatchApply.vm_tListBatchConnectData;
+            int vm_nSuccess = 0;
+            for (int i = 0; i < vm_tList.Count; i++)
+            {
+                BatchConnectData vm_tData = vm_tList[i];
+                HttpConnectPrepareData vm_tPrepare = MC.m_F_s_HttpConnectPrepare(vm_tData.vm_sMac, vm_tData.vm_sUser, vm_tData.vm_sPassword);
+                vm_tData.vm_sStatus = vm_tPrepare.status;
+                if (vm_tPrepare.status == "OK")
+                {
+                    vm_tData.vm_sProtocol = vm_tPrepare.vm_sProtocol;
+                    vm_tData.vm_sIp = vm_tPrepare.vm_sIp;
+                    vm_tData.vm_nPort = vm_tPrepare.vm_nPort;
+                    vm_tData.vm_sStatus = vm_fSend(vm_tData).vm_sStatus;
+                }
+                if (vm_tData.vm_sStatus == "OK")
+                {
+                    vm_nSuccess++;
+                }
+                else if (vm_tData.vm_sStatus == "")
+                {
+                    vm_tData.vm_sStatus = "Fail";
+                }
+                vm_tList[i] = vm_tData;
+                int vm_nDone = i + 1;
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    IpCamListView.Items[vm_tData.vm_nItemIndex].SubItems[6].Text = vm_tData.vm_sStatus;
+                    progressBar.Value = vm_nDone * 100 / vm_tList.Count;
+                }));
+            }
+            this.Invoke(new MethodInvoker(() =>
+            {
+                label_SuccessCount_BATCH_DONE.Text = vm_nSuccess.ToString();
+                label_FailCount_BATCH_DONE.Text = (vm_tList.Count - vm_nSuccess).ToString();
+                m_S_SetProgressBarVisibleState(false);
+                vm_cStatusManager.m_S_SetPageBatchDone();
+                m_S_StatusManagerUI_SetEnableByStatus();
+                tabControl_Sub.SelectedTab = tabPage_BATCH_DONE;
+            }));
+        }
         #endregion
 	}
 }
