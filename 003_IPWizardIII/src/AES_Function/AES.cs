@@ -290,7 +290,8 @@ namespace AES_Function
             byte[] pData = blob;
             mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
 
-            Bitmap bm = new Bitmap(mStream, false);
+            // A Bitmap made from a stream keeps reading that stream, so a copy is returned before it closes.
+            Bitmap bm = new Bitmap(new Bitmap(mStream, false));
 
             mStream.Dispose();
             return bm;
