@@ -401,9 +401,6 @@ namespace IP_Wizard_III
             BrowsePacket vm_tIpCamMessage = (BrowsePacket)Marshal.PtrToStructure(vm_tUnmanagedPointer, typeof(BrowsePacket));//将指针指向的BrowsePacket struct内存内容转换为C#的结构体
             Marshal.FreeHGlobal(vm_tUnmanagedPointer);//释放内存
 
-
-            MB.m_S_Information("aaa", "bbb");
-
             // Puts the six MAC bytes into bytes 2 to 7 of an 8-byte buffer so it can be read as a
             // UInt64. For example, on a little-endian machine, MAC 01-02-03-04-05-06 becomes
             // 0x0605040302010000. Equal MACs always give equal numbers, which is all the duplicate
