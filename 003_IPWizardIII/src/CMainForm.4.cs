@@ -508,19 +508,19 @@ namespace IP_Wizard_III
                 //it will use a color that belongs with IpAddressControl Component
                 #region ipAddressControl color
                 this.ipAddressControl_IP_Address.BackColor = Customization.vg_sAreaBox_TextBox_BackgroundColor;
-                this.ipAddressControl_IP_Address.ForeColor = Customization.vg_sPasswordErrorTextColor;
+                this.ipAddressControl_IP_Address.ForeColor = Customization.vg_sAreaBox_TextBox_TextColor;
 
                 this.ipAddressControl_Gateway.BackColor = Customization.vg_sAreaBox_TextBox_BackgroundColor;
-                this.ipAddressControl_Gateway.ForeColor = Customization.vg_sPasswordErrorTextColor;
+                this.ipAddressControl_Gateway.ForeColor = Customization.vg_sAreaBox_TextBox_TextColor;
 
                 this.ipAddressControl_DNS1.BackColor = Customization.vg_sAreaBox_TextBox_BackgroundColor;
-                this.ipAddressControl_DNS1.ForeColor = Customization.vg_sPasswordErrorTextColor;
+                this.ipAddressControl_DNS1.ForeColor = Customization.vg_sAreaBox_TextBox_TextColor;
 
                 this.ipAddressControl_DNS2.BackColor = Customization.vg_sAreaBox_TextBox_BackgroundColor;
-                this.ipAddressControl_DNS2.ForeColor = Customization.vg_sPasswordErrorTextColor;
+                this.ipAddressControl_DNS2.ForeColor = Customization.vg_sAreaBox_TextBox_TextColor;
 
                 this.ipAddressControl_Subnet_Mask.BackColor = Customization.vg_sAreaBox_TextBox_BackgroundColor;
-                this.ipAddressControl_Subnet_Mask.ForeColor = Customization.vg_sPasswordErrorTextColor;
+                this.ipAddressControl_Subnet_Mask.ForeColor = Customization.vg_sAreaBox_TextBox_TextColor;
                 #endregion
             }));
         }
@@ -757,6 +757,7 @@ namespace IP_Wizard_III
                     // The wait timer is turned off here in each case; a case string that matches
                     // nothing leaves the timer running.
                     this.timer_wait.Enabled = false;
+                    m_S_SetControlObjEnableState(true);
                     m_S_SetProgressBarVisibleState(false);
                     vm_cStatusManager.m_S_SetPageWireless3();
                     m_S_StatusManagerUI_SetEnableByStatus();

@@ -87,11 +87,21 @@ namespace IPWizard.Tests
         }
 
         /// <summary>
-        /// Calls one of the form's own methods (a handler or a step) on the UI thread.
+        /// Calls one of the form's own methods (a handler or a step) on the UI thread, and returns
+        /// when it has returned or when it shows a message box, which TakeMessageBox then answers.
         /// </summary>
         public object Call(string method, params object[] args)
         {
-            return Ui(() => typeof(CMainForm).GetMethod(method, Members).Invoke(Form, args));
+            WaitUntil(() => Form.IsHandleCreated, 10000);
+            Func<object> call = () => typeof(CMainForm).GetMethod(method, Members).Invoke(Form, args);
+            IAsyncResult result = Form.BeginInvoke(call);
+            WaitUntil(() => result.IsCompleted || MessageBoxShown(), 60000);
+            return result.IsCompleted ? Form.EndInvoke(result) : null;
+        }
+
+        private bool MessageBoxShown()
+        {
+            return Ui(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm" && f.Visible));
         }
 
         /// <summary>
