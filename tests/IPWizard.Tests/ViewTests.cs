@@ -46,6 +46,10 @@ namespace IPWizard.Tests
             ProgramHarness.WaitUntil(() => program.Ui(() => viewer.RTSPStream == "HTTPS" && connection.Text == "Success"), 20000);
             Assert.Equal("rtsp://192.0.2.11/media.amp?streamprofile=main", viewer.MediaURL);
             Assert.Equal(443, viewer.HttpsPort);
+
+            // The viewer's error event reaches the form's handler too.
+            program.Ui(() => new AxPLCamVEventMulticaster(viewer).OnError(10061, "refused"));
+            Assert.Equal("Fail", program.Ui(() => connection.Text));
         }
 
         [Fact]
