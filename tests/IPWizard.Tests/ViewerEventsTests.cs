@@ -7,12 +7,24 @@ using Xunit;
 
 namespace IPWizard.Tests
 {
+    /// <summary>
+    /// In the program's collection: Mono's WinForms posts to the thread that made the first
+    /// control, so the controls here are made on the program's UI thread.
+    /// </summary>
+    [Collection("Program")]
     public class ViewerEventsTests
     {
+        private readonly ProgramHarness program;
+
+        public ViewerEventsTests(ProgramHarness program)
+        {
+            this.program = program;
+        }
+
         [Fact]
         public void MulticasterHandsErrorCodeAndTextAndConnectedToTheControlsHandlers()
         {
-            AxPLCamV viewer = new AxPLCamV();
+            AxPLCamV viewer = program.Ui(() => new AxPLCamV());
             object errorSender = null;
             _DPLCamVEvents_OnErrorEvent error = null;
             object connectedSender = null;
@@ -40,7 +52,7 @@ namespace IPWizard.Tests
             int closedPort = ((IPEndPoint)closed.LocalEndpoint).Port;
             closed.Stop();
 
-            AxPLCamV viewer = new AxPLCamV();
+            AxPLCamV viewer = program.Ui(() => new AxPLCamV());
             ManualResetEvent connected = new ManualResetEvent(false);
             ManualResetEvent failed = new ManualResetEvent(false);
             ManualResetEvent disconnected = new ManualResetEvent(false);
