@@ -118,12 +118,6 @@ namespace IPAddressControlLib
 			}
 		}
 
-		protected override void OnEnabledChanged(EventArgs e)
-		{
-			base.OnEnabledChanged(e);
-			Invalidate(true);
-		}
-
 		private void LayoutFields()
 		{
 			if (fields[3] == null)
