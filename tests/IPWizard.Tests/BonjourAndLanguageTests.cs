@@ -37,8 +37,7 @@ namespace IPWizard.Tests
             Assert.Equal("OK", camera.status);
             Assert.Equal("169.254.20.20", camera.vm_sIp);
 
-            ListView list = program.Get<ListView>("IpCamListView");
-            program.Ui(() => list.Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == "00-00-5E-00-53-04").Selected = true);
+            program.Select("00-00-5E-00-53-04");
             program.Click("button_View_Click");
             TextBox connection = program.Get<TextBox>("textBox_Connection");
             ProgramHarness.WaitUntil(() => program.Ui(() => connection.Text) == "Success", 20000);

@@ -29,8 +29,7 @@ namespace IPWizard.Tests
 
         private void OpenLanPage()
         {
-            ListView list = program.Get<ListView>("IpCamListView");
-            program.Ui(() => list.Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == Mac).Selected = true);
+            program.Select(Mac);
             program.Click("button_LAN_Click");
         }
 
@@ -47,12 +46,6 @@ namespace IPWizard.Tests
             });
         }
 
-        private TabPage Page()
-        {
-            TabControl tabs = program.Get<TabControl>("tabControl_Sub");
-            return program.Ui(() => tabs.SelectedTab);
-        }
-
         private string Submit()
         {
             program.Click("button_LAN2submit_Click");
@@ -66,13 +59,13 @@ namespace IPWizard.Tests
         public void StaticSettingsAndANewPasswordReachTheCameraThenDhcp()
         {
             StartOneCamera();
-            Assert.Same(program.Get<TabPage>("tabPage_LAN1"), Page());
+            Assert.Same(program.Get<TabPage>("tabPage_LAN1"), program.Page());
             Assert.Equal(new[] { "192.0.2.40", "255.255.255.0", "192.0.2.254", "192.0.2.53", "..." },
                 new[] { "ipAddressControl_IP_Address", "ipAddressControl_Subnet_Mask", "ipAddressControl_Gateway", "ipAddressControl_DNS1", "ipAddressControl_DNS2" }.Select(f => Field(f)));
 
             Field("ipAddressControl_IP_Address", "192.0.2.41");
             program.Click("button_LAN1next_Click");
-            Assert.Same(program.Get<TabPage>("tabPage_LAN2"), Page());
+            Assert.Same(program.Get<TabPage>("tabPage_LAN2"), program.Page());
             program.Ui(() =>
             {
                 program.Get<CheckBox>("checkBox_Change_Password").Checked = true;
@@ -108,14 +101,14 @@ namespace IPWizard.Tests
             Assert.Equal(Customization.vg_sPasswordErrorBackgroundColor, program.Ui(() => program.Get<IPAddressControl>("ipAddressControl_Subnet_Mask").BackColor));
             Assert.Equal(Customization.vg_sPasswordErrorBackgroundColor, program.Ui(() => program.Get<IPAddressControl>("ipAddressControl_Gateway").BackColor));
             Assert.Equal(Customization.vg_sAreaBox_TextBox_BackgroundColor, program.Ui(() => program.Get<IPAddressControl>("ipAddressControl_IP_Address").BackColor));
-            Assert.Same(program.Get<TabPage>("tabPage_LAN1"), Page());
+            Assert.Same(program.Get<TabPage>("tabPage_LAN1"), program.Page());
 
             Field("ipAddressControl_Subnet_Mask", "255.255.255.0");
             Field("ipAddressControl_Gateway", "192.0.2.254");
             Field("ipAddressControl_IP_Address", "192.0.2.42");
             program.Click("button_LAN1next_Click");
             Assert.Equal("This IP address is used by another camera. Use it anyway?", program.TakeMessageBox(3000, 1));
-            Assert.Same(program.Get<TabPage>("tabPage_LAN1"), Page());
+            Assert.Same(program.Get<TabPage>("tabPage_LAN1"), program.Page());
 
             Field("ipAddressControl_IP_Address", "192.0.2.43");
             program.Click("button_LAN1next_Click");
@@ -128,9 +121,9 @@ namespace IPWizard.Tests
             program.Click("button_LAN2submit_Click");
             Assert.Equal("The password and the confirm password differ.", program.TakeMessageBox(3000));
             program.Click("button_LAN2back_Click");
-            Assert.Same(program.Get<TabPage>("tabPage_LAN1"), Page());
+            Assert.Same(program.Get<TabPage>("tabPage_LAN1"), program.Page());
             program.Click("button_LAN1back_Click");
-            Assert.Same(program.Get<TabPage>("tabPage_Sub"), Page());
+            Assert.Same(program.Get<TabPage>("tabPage_Sub"), program.Page());
             Assert.Equal("OK", program.Form.MC.m_F_s_HttpConnectPrepare(Mac, "admin", "admin").status);
         }
 

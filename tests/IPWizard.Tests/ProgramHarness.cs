@@ -186,6 +186,24 @@ namespace IPWizard.Tests
         }
 
         /// <summary>
+        /// Selects the search list's row of the camera with this MAC.
+        /// </summary>
+        public void Select(string mac)
+        {
+            ListView list = Get<ListView>("IpCamListView");
+            Ui(() => list.Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == mac).Selected = true);
+        }
+
+        /// <summary>
+        /// The page of the camera area that is shown.
+        /// </summary>
+        public TabPage Page()
+        {
+            TabControl tabs = Get<TabControl>("tabControl_Sub");
+            return Ui(() => tabs.SelectedTab);
+        }
+
+        /// <summary>
         /// The rows of the camera list as their cell texts.
         /// </summary>
         public string[][] Rows()

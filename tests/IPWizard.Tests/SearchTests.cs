@@ -36,12 +36,12 @@ namespace IPWizard.Tests
             Assert.Equal(4, rows.Length);
             Assert.Equal("Total number of IP Cam:4", program.Ui(() => program.Form.StatusBar.BarItems[1].BarItemText));
 
-            Select("00-00-5E-00-53-01");
+            program.Select("00-00-5E-00-53-01");
             Assert.Equal(new[] { "Bench Dome D10", "Wired", "OFF", "Enabled", "SD10000001" },
                 new[] { "textBox_Model_Name", "textBox_Network", "textBox_DHCP", "textBox_Wifi", "textBox_Device_ID_for_DIPS" }.Select(t => program.Get<TextBox>(t).Text.TrimEnd('\0')));
             Assert.True(program.Get<Button>("button_View").Enabled);
 
-            Select("00-00-5E-00-53-03");
+            program.Select("00-00-5E-00-53-03");
             Assert.False(program.Get<Button>("button_View").Enabled);
             Assert.False(program.Get<Button>("button_LAN").Enabled);
             Assert.False(program.Get<Button>("button_Wireless").Enabled);
@@ -99,12 +99,6 @@ namespace IPWizard.Tests
             Assert.Equal(new[] { "192.0.2.100", "192.0.2.10", "192.0.2.9" }, Column(1, 1));
             Assert.Equal(new[] { "80", "443", "8080" }, Column(2, 2));
             Assert.Equal(new[] { "8080", "443", "80" }, Column(2, 2));
-        }
-
-        private void Select(string mac)
-        {
-            ListView list = program.Get<ListView>("IpCamListView");
-            program.Ui(() => list.Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == mac).Selected = true);
         }
 
         private static BrowsePacket Packet(byte last, SearchType type, string policy = "", string enable = "")

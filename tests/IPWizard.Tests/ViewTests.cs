@@ -18,13 +18,9 @@ namespace IPWizard.Tests
 
         private void View(string mac, string password = "admin")
         {
-            ListView list = program.Get<ListView>("IpCamListView");
             TextBox box = program.Get<TextBox>("textBox_Password");
-            program.Ui(() =>
-            {
-                box.Text = password;
-                list.Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == mac).Selected = true;
-            });
+            program.Ui(() => box.Text = password);
+            program.Select(mac);
             program.Click("button_View_Click");
         }
 

@@ -20,12 +20,6 @@ namespace IPWizard.Tests
             this.program = program;
         }
 
-        private TabPage Page()
-        {
-            TabControl tabs = program.Get<TabControl>("tabControl_Sub");
-            return program.Ui(() => tabs.SelectedTab);
-        }
-
         private void ChooseAccessPoint(string bssid, string key)
         {
             ListView list = program.Get<ListView>("IpCamListView");
@@ -39,11 +33,11 @@ namespace IPWizard.Tests
         /// </summary>
         private string SubmitAndTest()
         {
-            Assert.Same(program.Get<TabPage>("tabPage_WIRELESS2"), Page());
+            Assert.Same(program.Get<TabPage>("tabPage_WIRELESS2"), program.Page());
             program.Click("button_WIRELESS2Submit_Click");
             Assert.Contains("SSID: ", program.TakeMessageBox(5000));
             Assert.Equal("Please unplug the camera's LAN cable to enable the WLAN.", program.TakeMessageBox(60000));
-            Assert.Same(program.Get<TabPage>("tabPage_WIRELESS3"), Page());
+            Assert.Same(program.Get<TabPage>("tabPage_WIRELESS3"), program.Page());
             Assert.Equal("00-00-5E-00-53-91", program.Ui(() => program.Get<TextBox>("TextBox_WireLessMac").Text));
             program.Click("button_TEST_Click");
             return program.TakeMessageBox(120000);
@@ -51,10 +45,9 @@ namespace IPWizard.Tests
 
         private void OpenWirelessPage()
         {
-            ListView list = program.Get<ListView>("IpCamListView");
-            program.Ui(() => list.Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == "00-00-5E-00-53-41").Selected = true);
+            program.Select("00-00-5E-00-53-41");
             program.Click("button_Wireless_Click");
-            ProgramHarness.WaitUntil(() => Page() == program.Get<TabPage>("tabPage_WIRELESS1") && !program.Ui(() => program.Get<ProgressBar>("progressBar").Visible), 30000);
+            ProgramHarness.WaitUntil(() => program.Page() == program.Get<TabPage>("tabPage_WIRELESS1") && !program.Ui(() => program.Get<ProgressBar>("progressBar").Visible), 30000);
         }
 
         [Fact]
@@ -92,7 +85,7 @@ namespace IPWizard.Tests
             ChooseAccessPoint("00:00:5E:00:53:B2", "short");
             Assert.Equal("The WPA key format is wrong.", program.TakeMessageBox(3000));
             ChooseAccessPoint("00:00:5E:00:53:B1", "01234");
-            Assert.Equal(program.Get<TabPage>("tabPage_WIRELESS2"), Page());
+            Assert.Equal(program.Get<TabPage>("tabPage_WIRELESS2"), program.Page());
             program.Click("button_WIRELESS2Back_Click");
             program.Ui(() => program.Get<TextBox>("textBox_BSSID").Text = "00-00-5E-00-53-B1");
             program.Click("button_WIRELESS1Next_Click");
