@@ -129,7 +129,7 @@ namespace IP_Wizard_III
             string[] _tArpInfos = Cmd.m_F_s_ArpInfo();
             List<string> vm_tIp = new List<string>();
             string[] _BoujourIp = Customization.vg_sBoujourIp.Split('.');
-            for (int i = 1; i < _tArpInfos.Length; i++)
+            for (int i = 0; i < _tArpInfos.Length; i++)
             {
                 string[] _tIpInfo = _tArpInfos[i].Split('.');
                 if (_BoujourIp[0] == _tIpInfo[0] && _BoujourIp[1] == _tIpInfo[1])
@@ -156,7 +156,10 @@ namespace IP_Wizard_III
         public void m_S_DeleteBoujourIp()
         {
             IPHelper f_IPHelper = new IPHelper();
-            f_IPHelper.RemoveIPAddress(NTEContext);
+            if (IsNTEContextUseful)
+            {
+                f_IPHelper.RemoveIPAddress(NTEContext);
+            }
             vm_sNetworkCardIpSelectedByBonjour = "";
             vm_sNetworkCardSubMaskIpSelectedByBonjour = "";
             IsNTEContextUseful = false;

@@ -94,10 +94,10 @@ namespace IP_Wizard_III
         /// </summary>
         private void m_S_SortIPCamList()
         {
-            // Sorts only the first vm_nIpCamCounter entries. Slots past the counter are left
-            // untouched.
+            // Sorts only the first vm_nIpCamCounter entries, and their MAC numbers with them.
+            // Slots past the counter are left untouched.
             MacSorter vm_tMacSorter = new MacSorter();
-            Array.Sort(vm_tIPCam_List, 0, vm_nIpCamCounter, vm_tMacSorter);
+            Array.Sort(vm_tIPCam_List, vm_nMacNumberList, 0, vm_nIpCamCounter, vm_tMacSorter);
         }
 
         /// <summary>
@@ -242,6 +242,7 @@ namespace IP_Wizard_III
             }
             else
             {
+                vm_cClient.Close();
                 return null;
             }
             try
@@ -250,6 +251,7 @@ namespace IP_Wizard_III
             }
             catch (Exception)
             {
+                vm_cClient.Close();
                 return null;
             }
 
@@ -311,6 +313,7 @@ namespace IP_Wizard_III
             }
             else
             {
+                vm_cClient.Close();
                 return null;
             }
             try
@@ -319,6 +322,7 @@ namespace IP_Wizard_III
             }
             catch (Exception)
             {
+                vm_cClient.Close();
                 return null;
             }
 

@@ -183,6 +183,7 @@ namespace IP_Wizard_III
             //依照目前運行語言的DPI設定，得到比例.
             Graphics g = this.CreateGraphics();
             float nLangDpi = g.DpiX;
+            g.Dispose();
             // This ratio scales layout designed at 96 dpi to the current screen. At 120 dpi it
             // gives 96 / 120 = 0.8; at 96 dpi it gives 1.0.
             float fLangRadio = (float)96 / nLangDpi;

@@ -527,6 +527,7 @@ namespace IP_Wizard_III
             Graphics g = this.CreateGraphics();
             float dpiX = g.DpiX;
             float dpiY = g.DpiY;
+            g.Dispose();
             // Positions are designed at 96 dpi and scaled by the actual dpi ratio; at 144 dpi the
             // ratio is 1.5, so the preview at 279,70 sized 183x150 moves to 418,105 and becomes
             // 274x225.

@@ -106,9 +106,8 @@ namespace IP_Wizard_III
             // Reached only when status is neither "Connect fail" nor "Password is incorrect", so
             // the address, port and protocol read above come from a successful prepare step.
             vl_tVideoProfileData = MC.m_F_s_GetVideoProfile(vl_sProtocol, vl_sIp, vl_nPort, vl_sUserName, vl_sPassWord);
-            // On a profile error the worker is cancelled and a message is shown, but execution
-            // still falls through below, so vm_sRet ends as "OK" and the returned profile is
-            // stored anyway.
+            // On a profile error the worker is cancelled, a message is shown and nothing is
+            // stored.
             if (vl_tVideoProfileData.vm_bErrer == true)
             {
                vm_tPictureBox_View_Data.vm_sRet = "Can't get profile message";
@@ -120,6 +119,7 @@ namespace IP_Wizard_III
                     this.Enabled = true;
                 };
                this.Invoke(vl_DoAfterFail_NoProfile);
+               return;
             }
             vm_tPictureBox_View_Data.vm_tVideoProfileData = vl_tVideoProfileData;
             vm_tPictureBox_View_Data.vm_sRet = "OK";

@@ -177,7 +177,7 @@ partial class CMainForm
             vm_scmd = "";
             vm_scmd += "usrgrp.cgi?action=update";
             vm_scmd += "&" + "user" + "=" + "admin"; //0821 因為使用administrator登入 所以username參數可以為administrator名稱
-            vm_scmd += "&" + "pwd" +  "=" + vm_sTemp_new_password;
+            vm_scmd += "&" + "pwd" +  "=" + Httper.m_F_s_UrlStrEncoder(vm_sTemp_new_password);
             vm_scmd += "&" + "grp" +  "=" + "administrator";
             #endregion
             
@@ -531,8 +531,8 @@ partial class CMainForm
         //目的為了參考AP info 生成 ListView
         ListViewItem [] vm_tListViewItem = new ListViewItem[vm_tApItem.Length];
 
-        // Each item is put in the shared field just before the 96 report, one item at a time. The
-        // 25 ms pause keeps each report apart before the field is overwritten by the next item.
+        // Each item goes with its own 96 report, one item at a time, with a 25 ms pause between
+        // reports.
         for (int i = 0; i < vm_tApItem.Length; i++)
         {
             vm_tListViewItem[i] = new ListViewItem(
@@ -552,7 +552,7 @@ partial class CMainForm
 
             vg_tItem_UseForWirelessListview = vm_tListViewItem[i];
             
-            backgroundWorker_WireLess.ReportProgress(96);
+            backgroundWorker_WireLess.ReportProgress(96, vm_tListViewItem[i]);
             Thread.Sleep(25);
         }
         #endregion

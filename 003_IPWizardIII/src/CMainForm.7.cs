@@ -640,9 +640,11 @@ namespace IP_Wizard_III
             // cancel search && show test wireless state.
             if (vm_bShowListItem == false)
             {
-                vm_cStatusManager.m_S_SetPageWireless3();
-                m_S_StatusManagerUI_SetEnableByStatus();
-                progressBar.Visible = false;
+                this.Invoke(new MethodInvoker(() => {
+                    vm_cStatusManager.m_S_SetPageWireless3();
+                    m_S_StatusManagerUI_SetEnableByStatus();
+                    progressBar.Visible = false;
+                }));
 
                 if (vm_tTestFindMac.vm_bExist == true)
                 {
@@ -795,12 +797,12 @@ namespace IP_Wizard_III
                     // left over from a longer earlier reply cannot appear in this message.
                     string vm_sMessage = Encoding.ASCII.GetString(vm_bOnvifReceiveBuffer);
                     // The name scope ends at the next space, which separates entries in the scope
-                    // list. A reply without a name scope is ignored, but it still restarts the
-                    // timer below.
-                    string vm_sName    = m_F_s_ParsingSubString(vm_sMessage, "onvif://www.onvif.org/name/", " ");
+                    // list, or at the closing tag when it is the last entry. A reply without a
+                    // name scope is ignored, but it still restarts the timer below.
+                    string vm_sName    = m_F_s_ParsingSubString(vm_sMessage, "onvif://www.onvif.org/name/", "<");
                     if (vm_sName != null)
                     {
-                        vm_sName = DecodeUrlString(vm_sName);
+                        vm_sName = DecodeUrlString(vm_sName.Split(' ')[0]);
                         int vm_nAddressEnd = vm_sMessage.IndexOf("</a:Address>");
                         // The MAC is taken as the last 12 characters before </a:Address>. For
                         // example, an address ending in "...-001122AABBCC</a:Address>" gives

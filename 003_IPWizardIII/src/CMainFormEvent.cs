@@ -677,9 +677,9 @@ namespace IP_Wizard_III
                     }
                 case 96:
                     {
-                        // Each row is a clone of the shared template item. A ListViewItem can
-                        // belong to only one ListView, and the template is reused for every row.
-                        ListViewItem item = (ListViewItem)vg_tItem_UseForWirelessListview.Clone();
+                        // Each row is a clone of the item sent with the report. A ListViewItem
+                        // can belong to only one ListView.
+                        ListViewItem item = (ListViewItem)((ListViewItem)e.UserState).Clone();
                         IpCamListView.Items.Add(item);
                         break;
                     }

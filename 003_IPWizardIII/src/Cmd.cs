@@ -7,7 +7,7 @@ namespace IP_Wizard_III {
         /// <summary>
         /// Runs the text through cmd.exe with /c, so shell syntax in the command is interpreted.
         /// Reads only standard output; standard error is redirected but never read, and the process
-        /// is not waited on or closed.
+        /// is closed once its output has ended.
         /// </summary>
         public static string Run(string command) {
             Process p = new Process();
@@ -19,7 +19,9 @@ namespace IP_Wizard_III {
             p.StartInfo.RedirectStandardError = true;
             p.StartInfo.CreateNoWindow = true;
             p.Start();
-            return p.StandardOutput.ReadToEnd();
+            string output = p.StandardOutput.ReadToEnd();
+            p.Close();
+            return output;
         }
         /// <summary>
         /// Returns the raw text of "arp -a". Any start or read failure is rethrown wrapped, and the
@@ -69,13 +71,12 @@ namespace IP_Wizard_III {
             }
         }
         /// <summary>
-        /// The array has one slot per parsed entry, but the loop starts at 1, so slot 0 is always
-        /// left null. An empty table gives an empty array.
+        /// The array has one slot per parsed entry. An empty table gives an empty array.
         /// </summary>
         public static string[] m_F_s_ArpInfo() {
             var ip = GetIPInfo();
             string[] IPBuf = new string[ip.Count];
-            for (int Index = 1; Index < ip.Count; Index++) {
+            for (int Index = 0; Index < ip.Count; Index++) {
                 // Index 1 of each entry is the first token of the ARP line.
                 IPBuf[Index] = ip[Index][1];
             }

@@ -65,6 +65,7 @@ namespace IP_Wizard_III
                 if (WebExc.Status == WebExceptionStatus.ProtocolError)
                 {
                     strStatus = ((HttpWebResponse)WebExc.Response).StatusCode.ToString();
+                    WebExc.Response.Close();
                 }
 
                 else
@@ -216,6 +217,7 @@ namespace IP_Wizard_III
                 if (WebExc.Status == WebExceptionStatus.ProtocolError)
                 {
                     strStatus = ((HttpWebResponse)WebExc.Response).StatusCode.ToString();
+                    WebExc.Response.Close();
                 }
 
                 else
@@ -313,13 +315,13 @@ namespace IP_Wizard_III
                         byte[] footerBytes = System.Text.Encoding.ASCII.GetBytes("\r\n--" + vm_sBoundary + "--" + "\r\n");
                         attachmentMemoryStream.Write(footerBytes, 0, footerBytes.Length);
 
-                        byte[] strRequeststreambuffer = attachmentMemoryStream.GetBuffer();
+                        byte[] strRequeststreambuffer = attachmentMemoryStream.ToArray();
 
                         attachmentMemoryStream.Position = 0;
                         request.ContentLength = (Int32)strRequeststreambuffer.Length;
 
                         using (Stream requestStream = request.GetRequestStream())
-                        {// strRequeststreambuffer --> attachmentMemoryStream.GetBuffer()
+                        {// strRequeststreambuffer --> attachmentMemoryStream.ToArray()
                             requestStream.Write(strRequeststreambuffer, 0, strRequeststreambuffer.Length);
                             requestStream.Close();
 
@@ -357,6 +359,7 @@ namespace IP_Wizard_III
                 if (WebExc.Status == WebExceptionStatus.ProtocolError)
                 {
                     strStatus = ((HttpWebResponse)WebExc.Response).StatusCode.ToString();
+                    WebExc.Response.Close();
                 }
                 else
                     strStatus = WebExc.Status.ToString();
@@ -576,7 +579,7 @@ namespace IP_Wizard_III
                             // 用byte array 去取只會取到402 byte且有問題, 後來把http封包爆出來後發現
                             // 只會送2個frame, 第二個Frame == 402 byte(http body) , 猜測是受MemoryStream influence
                             // 不知為什麼會被影響...
-                            ReceiveData = strRequest.GetBuffer();
+                            ReceiveData = strRequest.ToArray();
                             strRequest.Position = 0;
                             strRequest.Close();
                         }
@@ -707,7 +710,7 @@ namespace IP_Wizard_III
                                 }
                                 sslStream.Close();
 
-                                ReceiveData = strRequest.GetBuffer();
+                                ReceiveData = strRequest.ToArray();
                                 strRequest.Position = 0;
                                 strRequest.Close();
                             }
@@ -853,9 +856,9 @@ namespace IP_Wizard_III
                         sByteAuthorization = Convert.ToBase64String(auth);
                         // Write post head
                         byte[] bytesStrPost = Encoding.ASCII.GetBytes(
-                        "POST /" + vm_sCmd + " HTTP/1.1\r\n" + "Authorization: Basic " + sByteAuthorization + "\r\n" + "Content-Type: multipart/form-data; boundary=" + vm_sBoundary + "\r\n");
+                        "POST /" + vm_sCmd + " HTTP/1.1\r\n" + "Host: " + vm_sIp + "\r\n" + "Authorization: Basic " + sByteAuthorization + "\r\n" + "Content-Type: multipart/form-data; boundary=" + vm_sBoundary + "\r\n");
 
-                        byte[] bytesContentLength = Encoding.ASCII.GetBytes("Content-Length: " + (attachmentSourceStream.Length + bytesStrPost.Length + headerBytes.Length + footerBytes.Length) + "\r\n\r\n");
+                        byte[] bytesContentLength = Encoding.ASCII.GetBytes("Content-Length: " + (attachmentSourceStream.Length + headerBytes.Length + footerBytes.Length) + "\r\n\r\n");
 
                         unionMemoryStream.Write(bytesStrPost, 0, bytesStrPost.Length);
                         unionMemoryStream.Write(bytesContentLength, 0, bytesContentLength.Length);
@@ -934,7 +937,7 @@ namespace IP_Wizard_III
 
                 // Create Streambyte from MemoryStream
 
-                sendStream = unionMemoryStream.GetBuffer();
+                sendStream = unionMemoryStream.ToArray();
                 // ## memory Stream是到電腦接收回應時才被清掉, 最後接收回應訊號中, 是Stream都清掉
                 unionMemoryStream.Position = 0;
                 unionMemoryStream.Close();
@@ -1120,7 +1123,7 @@ namespace IP_Wizard_III
                 return;
             }
             /* 取得http回應header http version 及 狀態碼 */
-            string[] retHttpStatusStr = Regex.Split(Regex.Split(htmlHeaderStr, "\r\n")[0], " ");
+            string[] retHttpStatusStr = Regex.Split(htmlHeaderStr, "\r\n")[0].Split(new char[] { ' ' }, 3);
 
             if (retHttpStatusStr.Length != 3)
             {

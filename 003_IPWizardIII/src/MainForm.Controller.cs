@@ -69,9 +69,8 @@ namespace IP_Wizard_III
             // 最後一個 byte 設為 0
             RawDeviceName[31] = 0;
             // The title buffer must be at least 32 bytes, since byte 31 is overwritten with zero.
-            // The string is decoded from the whole buffer, so it keeps every byte, including the
-            // zero bytes.
-            String vl_sDeviceName_temp = Encoding.ASCII.GetString(RawDeviceName);
+            // The text is cut at the first zero byte.
+            String vl_sDeviceName_temp = Encoding.ASCII.GetString(RawDeviceName).Split('\0')[0];
 
 
 
@@ -114,9 +113,8 @@ namespace IP_Wizard_III
             //-------------------
             String vl_sFirmwareVersion = Encoding.ASCII.GetString(GB.vg_cBrowsePacketManager[vm_nIndex].vm_tExtInfo.vm_sFwVersion);
 
-            // The firmware buffer must contain a zero byte. The text is cut at the first one, and
-            // without it IndexOf gives -1 and Substring throws.
-            vl_sFirmwareVersion = vl_sFirmwareVersion.Substring(0, vl_sFirmwareVersion.IndexOf('\0'));
+            // The text is cut at the first zero byte; a full field has none and is kept whole.
+            vl_sFirmwareVersion = vl_sFirmwareVersion.Split('\0')[0];
 
             vl_tListViewItem.vm_sDeviceName = vl_sDeviceName_temp;
             vl_tListViewItem.vm_sIp = vl_sIp;
@@ -810,9 +808,9 @@ namespace IP_Wizard_III
             for (int i = 0; i < vl_sSplitMessage.Length; i++)
             {
                 string vl_sParaName = vl_sSplitMessage[i].Split('=')[0];
-                // Every line must contain '='. A line without one makes index 1 throw. Text after
-                // a second '=' is dropped from the value.
-                string vl_sParaValue = vl_sSplitMessage[i].Split('=')[1];
+                // Every line must contain '='. A line without one makes index 1 throw. The value
+                // is all text after the first '='.
+                string vl_sParaValue = vl_sSplitMessage[i].Split(new char[] { '=' }, 2)[1];
                 switch (vl_sParaName)
                 {
                     case "Network.Interface.I1.Active.MACAddress":

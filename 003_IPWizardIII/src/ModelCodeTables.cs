@@ -268,9 +268,9 @@ internal class ModelCodeTables
 	};
 
 	/// <summary>
-	/// Largest table. Indexes count up from 0 in declared order, so an entry's index equals its
-	/// position in the list. Reading an unlisted code through the indexer throws
-	/// KeyNotFoundException, while TryGetValue returns false instead.
+	/// Largest table. Indexes count up from 0 in declared order; a code is listed once, at its
+	/// first index, so indexes 67, 87, 120, 130 and 135 have none. Reading an unlisted code
+	/// through the indexer throws KeyNotFoundException, while TryGetValue returns false instead.
 	/// </summary>
 	internal static Dictionary<string, int> ModelCodeMap7 = new Dictionary<string, int>
 	{
@@ -543,10 +543,6 @@ internal class ModelCodeTables
 			66
 		},
 		{
-			"0090929120",
-			67
-		},
-		{
 			"0090929020",
 			68
 		},
@@ -621,10 +617,6 @@ internal class ModelCodeTables
 		{
 			"0090929680",
 			86
-		},
-		{
-			"0090927750",
-			87
 		},
 		{
 			"0090927751",
@@ -755,10 +747,6 @@ internal class ModelCodeTables
 			119
 		},
 		{
-			"0090929911",
-			120
-		},
-		{
 			"0090929921",
 			121
 		},
@@ -795,10 +783,6 @@ internal class ModelCodeTables
 			129
 		},
 		{
-			"0090927480",
-			130
-		},
-		{
 			"0090930601",
 			131
 		},
@@ -813,10 +797,6 @@ internal class ModelCodeTables
 		{
 			"0090930604",
 			134
-		},
-		{
-			"0090927360",
-			135
 		},
 		{
 			"0090927361",

@@ -120,7 +120,10 @@ namespace IP_Wizard_III {
             if (Combned == false) {
                 System.Diagnostics.Process[] process = System.Diagnostics.Process.GetProcessesByName("IP Wizard III");
                 if (process.Length > 0) {
-                    hwnd = (int)process[0].MainWindowHandle;
+                    // The list holds this new copy too; its window is the running copy's.
+                    foreach (System.Diagnostics.Process vm_cProcess in process) {
+                        if (vm_cProcess.Id != System.Diagnostics.Process.GetCurrentProcess().Id) hwnd = (int)vm_cProcess.MainWindowHandle;
+                    }
                     hwnd = HaveBeenHiden(hwnd);
                     ShowWindow(hwnd, Convert.ToInt32(CommandShow.SW_SHOWNORMAL));
                 }

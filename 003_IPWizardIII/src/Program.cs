@@ -266,6 +266,7 @@ namespace IP_Wizard_III
             if (vm_cNetworkCardsKeys == null)
             {
                 MessageBox.Show("error");
+                return new string[0];
             }
 
             //get all network card key
@@ -289,8 +290,10 @@ namespace IP_Wizard_III
                         // The cast expects ServiceName to be stored as a string value.
                         vm_sReturnId.Add((string)vm_oNetworkCardID);
                     }
+                    vm_cSingleNetworkCardKeys.Close();
                 }
             }
+            vm_cNetworkCardsKeys.Close();
 
             if (vm_sReturnId.Count == 0)
             {

@@ -16,6 +16,7 @@ namespace IP_Wizard_III
             {
                 System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
                 System.Net.NetworkInformation.PingReply result = ping.Send(vm_sIp);
+                ping.Dispose();
                 if (result != null && result.Status == System.Net.NetworkInformation.IPStatus.Success)
                 {
                     return true;

@@ -52,7 +52,6 @@ import subprocess
 import sys
 import tempfile
 import threading
-import time
 import uuid
 import zlib
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -381,7 +380,7 @@ class Camera:
         p[76] = 0 if dhcp else 1
         struct.pack_into("<IHII", p, 77, ip_u32(ip), s["http_port"], ip_u32(mask), ip_u32(gateway))
         # ExtInformation (91): admin name (its password is not broadcast), wireless block,
-        # DNS, Bonjour address, device title, DIPS id, HTTPS, firmware (always NUL-ended)
+        # DNS, Bonjour address, device title, DIPS id, HTTPS, firmware (NUL-ended when shorter)
         put_text(p, 91, 36, "admin")
         p[143] = 1 if self.wlan_mac else 0
         if self.wlan_mac:
@@ -400,19 +399,19 @@ class Camera:
         put_text(p, 385, 4, "yes" if s["https"] else "no")
         put_text(p, 389, 8, "https" if s["https"] else "http")
         struct.pack_into("<H", p, 397, s["https_port"])
-        put_text(p, 399, 32, self.firmware)
+        put_text(p, 399, 32, self.firmware, nul=False)
         return bytes(p)
 
     def probe_match(self, relates_to):
-        """One WS-Discovery ProbeMatch: name scope followed by a space, the MAC as the last 12
+        """One WS-Discovery ProbeMatch: name scope last in the scope list, the MAC as the last 12
         characters of the endpoint address, and the device service address."""
         s = self.settings
         host = s["ip"] if self.onvif_port == 80 else f"{s['ip']}:{self.onvif_port}"
         scopes = " ".join([
             "onvif://www.onvif.org/type/video_encoder",
-            "onvif://www.onvif.org/name/" + quote(s["title"], safe=""),
             "onvif://www.onvif.org/hardware/" + quote(self.model, safe=""),
             "onvif://www.onvif.org/location/",
+            "onvif://www.onvif.org/name/" + quote(s["title"], safe=""),
         ])
         return (
             '<?xml version="1.0" encoding="UTF-8"?>'
@@ -579,9 +578,6 @@ def answer_discovery(site, device, port, data, sender):
 
 # ---- web ----------------------------------------------------------------------------------------
 
-# One-word reasons: the firmware upload's parser needs a status line of exactly three words.
-REASONS = {200: "OK", 400: "BadRequest", 401: "Unauthorized", 404: "NotFound"}
-
 ROUTES = {
     "/config.cgi": "cgi_params",
     "/param.cgi": "cgi_params",
@@ -667,8 +663,6 @@ class Handler(BaseHTTPRequestHandler):
         path, _, query = self.path.partition("?")
         self.query = parse_query(query)
         route = ROUTES.get(path)
-        if route == "cgi_firmwareupgrade" and self.command == "POST":
-            return self.cgi_firmwareupgrade()      # reads its own oddly framed body
         length = int(self.headers.get("Content-Length") or 0)
         self.body = self.rfile.read(min(length, MAX_BODY)) if length > 0 else b""
         if route is None:
@@ -700,7 +694,7 @@ class Handler(BaseHTTPRequestHandler):
 
     def reply(self, code, body, ctype="text/plain", headers=None, close=False):
         data = body.encode() if isinstance(body, str) else body
-        self.send_response(code, REASONS.get(code))
+        self.send_response(code)
         self.send_header("Content-Type", ctype)
         self.send_header("Content-Length", str(len(data)))
         for name, value in (headers or {}).items():
@@ -804,22 +798,10 @@ class Handler(BaseHTTPRequestHandler):
         self.answer_change(copy.deepcopy(self.camera.defaults))
 
     def cgi_firmwareupgrade(self):
-        """Raw-socket multipart POST (field firmware.pck): Content-Length is overstated and zeros
-        follow the closing boundary. Read to the closing boundary, take in the padding, answer
-        with an html page and close."""
+        """Multipart POST (field firmware.pck), sent over a raw socket: answer with an html page
+        and close."""
         self.close_connection = True
-        boundary = self.boundary()
-        end = b"--" + boundary.encode() + b"--\r\n" if boundary else b"\r\n\r\n"
-        data = bytearray()
-        while len(data) < MAX_BODY:
-            chunk = self.rfile.read1(65536)
-            data += chunk
-            if not chunk or end in data[-(len(chunk) + len(end)):]:
-                break
-        self.drain()
-        if not self.authorized():
-            return self.challenge(close=True)
-        firmware = form_file(bytes(data), boundary or "-", "firmware.pck")
+        firmware = form_file(self.body, self.boundary() or "-", "firmware.pck")
         if not firmware:
             self.reply(400, "<html><body>No firmware.pck in the upload</body></html>",
                        "text/html", close=True)
@@ -835,18 +817,6 @@ class Handler(BaseHTTPRequestHandler):
                 self.connection.unwrap()        # close_notify before the TCP close
             except (OSError, ValueError):
                 pass
-
-    def drain(self):
-        """Read what the client still sends (the padding) until it pauses, so that closing the
-        socket does not reset the connection before the client has read the answer."""
-        sock, until = self.connection, time.monotonic() + 5
-        sock.settimeout(0.3)
-        try:
-            while time.monotonic() < until and sock.recv(65536):
-                pass
-        except OSError:
-            pass
-        sock.settimeout(self.timeout)
 
 
 # ---- start --------------------------------------------------------------------------------------

@@ -86,7 +86,8 @@ namespace IPWizard.Tests
         public void FirmwareReachesEachCheckedCameraAndAFailingOneIsCounted()
         {
             string firmware = Path.Combine(Path.GetTempPath(), "ipw-firmware.pck");
-            File.WriteAllText(firmware, "V9.9.9\nimage\n");
+            // About 0.7 KB: the camera reads as many bytes as the upload declares, and no more.
+            File.WriteAllText(firmware, "V9.9.9\n" + new string('0', 683));
             Choose("radioButton_Batch_Firmware_Upgrade__BATCH", A, B, Locked);
             program.Ui(() => program.Get<TextBox>("textBox_Path__BATCH_FIRMWARE").Text = firmware);
 

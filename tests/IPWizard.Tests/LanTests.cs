@@ -69,16 +69,16 @@ namespace IPWizard.Tests
             program.Ui(() =>
             {
                 program.Get<CheckBox>("checkBox_Change_Password").Checked = true;
-                program.Get<TextBox>("textBox_New_Password__LAN").Text = "pw2";
-                program.Get<TextBox>("textBox_Confirm_Password__LAN").Text = "pw2";
+                program.Get<TextBox>("textBox_New_Password__LAN").Text = "pw&2";
+                program.Get<TextBox>("textBox_Confirm_Password__LAN").Text = "pw&2";
             });
             Assert.Null(Submit());
 
             Assert.Contains(program.Rows(), r => r[3] == Mac && r[1] == "192.0.2.41");
             Assert.Equal("Password is incorrect", program.Form.MC.m_F_s_HttpConnectPrepare(Mac, "admin", "admin").status);
-            Assert.Equal("OK", program.Form.MC.m_F_s_HttpConnectPrepare(Mac, "admin", "pw2").status);
+            Assert.Equal("OK", program.Form.MC.m_F_s_HttpConnectPrepare(Mac, "admin", "pw&2").status);
 
-            program.Ui(() => program.Get<TextBox>("textBox_Password").Text = "pw2");
+            program.Ui(() => program.Get<TextBox>("textBox_Password").Text = "pw&2");
             OpenLanPage();
             program.Ui(() => program.Get<RadioButton>("radioButton_DHCP_IP").Checked = true);
             program.Click("button_LAN1next_Click");

@@ -31,8 +31,10 @@ namespace IPWizard.Tests
             string[][] rows = program.Rows().Select(Cells).OrderBy(r => r[3]).ToArray();
             Assert.Equal(new[] { "Front Door", "192.0.2.10", "80", "00-00-5E-00-53-01", "V1.0.0" }, rows[0]);
             Assert.Equal(new[] { "Parking Lot", "192.0.2.11", "443", "00-00-5E-00-53-02", "V2.1.4" }, rows[1]);
-            Assert.Equal(new[] { "192.0.2.12", "80", "00-00-5E-00-53-03" }, rows[2].Skip(1).Take(3));
-            Assert.Equal("203.0.113.20", rows[3][1]);
+            // The ONVIF camera's name scope comes last in its scope list.
+            Assert.Equal(new[] { "Side Gate", "192.0.2.12", "80", "00-00-5E-00-53-03" }, rows[2].Take(4));
+            // Its firmware version fills the whole field, with no zero byte after it.
+            Assert.Equal(new[] { "203.0.113.20", "V1.3.2-build.20261130-rel.000042" }, new[] { rows[3][1], rows[3][4] });
             Assert.Equal(4, rows.Length);
             Assert.Equal("Total number of IP Cam:4", program.Ui(() => program.Form.StatusBar.BarItems[1].BarItemText));
 

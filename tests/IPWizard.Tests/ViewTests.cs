@@ -76,6 +76,8 @@ namespace IPWizard.Tests
             Assert.Equal("The camera has no enabled video profile.", program.TakeMessageBox(20000));
             program.WaitForSearch();
             Assert.Null(viewer.MediaURL);
+            object view = program.Get<object>("vm_tPictureBox_View_Data");
+            Assert.Equal("Can't get profile message", view.GetType().GetField("vm_sRet").GetValue(view));
 
             program.StopCameras();
             View("00-00-5E-00-53-21");

@@ -289,6 +289,7 @@ namespace AES_Function
             MemoryStream mStream = new MemoryStream();
             byte[] pData = blob;
             mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
+            mStream.Position = 0;
 
             // A Bitmap made from a stream keeps reading that stream, so a copy is returned before it closes.
             Bitmap bm = new Bitmap(new Bitmap(mStream, false));
