@@ -56,7 +56,7 @@ namespace IP_Wizard_III
             {
                 byte[] vm_sDeviceTitle = vm_tIPCam_List[i].vm_tExtInfo.vm_sExDeviceTitle.ToArray();
                 vm_sDeviceTitle[31] = 0;
-                string vm_sDeviceTitleUnicode = System.Text.Encoding.ASCII.GetString(vm_sDeviceTitle).Split('\0')[0];
+                string vm_sDeviceTitleUnicode = DataConverter.m_F_s_ASCIIToStr(vm_sDeviceTitle);
                 vm_sDeviceTitleStrList[i] = vm_sDeviceTitleUnicode;
             }
         }
@@ -106,8 +106,7 @@ namespace IP_Wizard_III
             vm_sSoftwareVersionStrList = new string[vm_nIpCamCounter];
             for (int i = 0; i < vm_nIpCamCounter; i++)
             {
-                string vm_sSoftwareVersion = System.Text.Encoding.ASCII.GetString(vm_tIPCam_List[i].vm_tExtInfo.vm_sFwVersion);
-                vm_sSoftwareVersion = vm_sSoftwareVersion.Split('\0')[0];
+                string vm_sSoftwareVersion = DataConverter.m_F_s_ASCIIToStr(vm_tIPCam_List[i].vm_tExtInfo.vm_sFwVersion);
                 vm_sSoftwareVersionStrList[i] = vm_sSoftwareVersion;
             }
         }

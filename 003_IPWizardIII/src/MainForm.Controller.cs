@@ -70,7 +70,7 @@ namespace IP_Wizard_III
             RawDeviceName[31] = 0;
             // The title buffer must be at least 32 bytes, since byte 31 is overwritten with zero.
             // The text is cut at the first zero byte.
-            String vl_sDeviceName_temp = Encoding.ASCII.GetString(RawDeviceName).Split('\0')[0];
+            String vl_sDeviceName_temp = DataConverter.m_F_s_ASCIIToStr(RawDeviceName);
 
 
 
@@ -111,10 +111,8 @@ namespace IP_Wizard_III
             //------------------------
             //  Firmware Version :
             //-------------------
-            String vl_sFirmwareVersion = Encoding.ASCII.GetString(GB.vg_cBrowsePacketManager[vm_nIndex].vm_tExtInfo.vm_sFwVersion);
-
             // The text is cut at the first zero byte; a full field has none and is kept whole.
-            vl_sFirmwareVersion = vl_sFirmwareVersion.Split('\0')[0];
+            String vl_sFirmwareVersion = DataConverter.m_F_s_ASCIIToStr(GB.vg_cBrowsePacketManager[vm_nIndex].vm_tExtInfo.vm_sFwVersion);
 
             vl_tListViewItem.vm_sDeviceName = vl_sDeviceName_temp;
             vl_tListViewItem.vm_sIp = vl_sIp;
