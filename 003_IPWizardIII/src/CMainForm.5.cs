@@ -550,8 +550,6 @@ partial class CMainForm
             vm_tListViewItem[i].BackColor = Customization.vg_sListViewBackGroundColor;
             vm_tListViewItem[i].ForeColor = Customization.vg_sListViewTextColor;
 
-            vg_tItem_UseForWirelessListview = vm_tListViewItem[i];
-            
             backgroundWorker_WireLess.ReportProgress(96, vm_tListViewItem[i]);
             Thread.Sleep(25);
         }

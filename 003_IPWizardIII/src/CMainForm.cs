@@ -26,7 +26,6 @@ namespace IP_Wizard_III
         private WirelessApItem[] vm_tApItem;
         private WirelessIpCamInfo vm_tNetwork_Wireless;
         private CMainForm.BackgroundWorker_WireLessData vm_tBackgroundWorker_WireLessData;
-        private ListViewItem vg_tItem_UseForWirelessListview;
         private bool vm_bWirelessTestOK = false;
         private bool vg_bIpwizardClosed = false;
         private IContainer components;
