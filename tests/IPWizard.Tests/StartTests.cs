@@ -39,7 +39,7 @@ namespace IPWizard.Tests
         /// </summary>
         private static IEnumerable<string> KeysTheCodeAsksFor()
         {
-            string code = string.Concat(Directory.GetFiles(Path.Combine(ProgramHarness.Root, "003_IPWizardIII/src"), "*.cs").Select(File.ReadAllText));
+            string code = string.Concat(Directory.GetFiles(Path.Combine(ProgramHarness.Root, "IPWizardIII/src"), "*.cs").Select(File.ReadAllText));
             foreach (Match key in Regex.Matches(code, "m_F_s_GetText\\(\"([^\"]+)\"\\)"))
             {
                 yield return key.Groups[1].Value;
