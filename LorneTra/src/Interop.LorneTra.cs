@@ -93,42 +93,38 @@ namespace LorneTra
             }
         }
         
-        /// <summary>
-        /// The parameters arrive as a, b, c but follow the interface order flags, x, y and are
-        /// passed on in that order. Swapping them would hand coordinates to the flags parameter.
-        /// </summary>
-        public void OnLButtonDown(int a, int b, int c)
+        public void OnLButtonDown(int flags, int x, int y)
         {
             if ((this.m_OnLButtonDownDelegate != null))
             {
-                this.m_OnLButtonDownDelegate(a, b, c);
+                this.m_OnLButtonDownDelegate(flags, x, y);
                 return;
             }
         }
         
-        public void OnLButtonUp(int a, int b, int c)
+        public void OnLButtonUp(int flags, int x, int y)
         {
             if ((this.m_OnLButtonUpDelegate != null))
             {
-                this.m_OnLButtonUpDelegate(a, b, c);
+                this.m_OnLButtonUpDelegate(flags, x, y);
                 return;
             }
         }
         
-        public void OnLButtonDblClk(int a, int b, int c)
+        public void OnLButtonDblClk(int flags, int x, int y)
         {
             if ((this.m_OnLButtonDblClkDelegate != null))
             {
-                this.m_OnLButtonDblClkDelegate(a, b, c);
+                this.m_OnLButtonDblClkDelegate(flags, x, y);
                 return;
             }
         }
         
-        public void OnMouseMove(int a, int b, int c)
+        public void OnMouseMove(int flags, int x, int y)
         {
             if ((this.m_OnMouseMoveDelegate != null))
             {
-                this.m_OnMouseMoveDelegate(a, b, c);
+                this.m_OnMouseMoveDelegate(flags, x, y);
                 return;
             }
         }
@@ -137,11 +133,11 @@ namespace LorneTra
         /// The code and text are passed through unchanged. With no handler stored, the error is
         /// ignored and nothing reaches the application.
         /// </summary>
-        public void OnError(int a, string b)
+        public void OnError(int theErrorCode, string theErrorInfo)
         {
             if ((this.m_OnErrorDelegate != null))
             {
-                this.m_OnErrorDelegate(a, b);
+                this.m_OnErrorDelegate(theErrorCode, theErrorInfo);
                 return;
             }
         }
