@@ -726,9 +726,8 @@ namespace IP_Wizard_III
             Keys kData = keyData;   //键盘整合码.
             switch (kData)
             {
-                // LButton | Back has the same value as Tab, so this combination is Ctrl+Tab. It is
-                // swallowed so the hidden tabs cannot be cycled from the keyboard.
-                case Keys.LButton | Keys.Back | Keys.Control:
+                // Ctrl+Tab is swallowed so the hidden tabs cannot be cycled from the keyboard.
+                case Keys.Control | Keys.Tab:
                     return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
