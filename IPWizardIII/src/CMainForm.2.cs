@@ -170,7 +170,7 @@ namespace IP_Wizard_III
         {
             // The picture depends on whether the button is enabled, so this must run again
             // whenever a menu button's Enabled state changes.
-            vm_cButton.BackgroundImage = (Image)vm_cText.m_F_c_GetPicture(vm_cButton.Name,vm_cButton.Enabled);
+            vm_cButton.BackgroundImage = vm_cText.m_F_c_GetPicture(vm_cButton.Name,vm_cButton.Enabled);
 
             TText t = vm_cText.m_F_s_GetText(vm_cButton.Name);
             vm_cButton.Text = t.vm_sText;
@@ -215,7 +215,6 @@ namespace IP_Wizard_III
         private void m_S_SkinLoad()
         {
             xtl.ThemeForm = this;
-            string ApplicationPath = System.Windows.Forms.Application.StartupPath;
 
             #region 外觀
             xtl.ApplyTheme(IO.vg_sSkinDataPath);

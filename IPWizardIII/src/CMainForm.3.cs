@@ -526,7 +526,6 @@ namespace IP_Wizard_III
         {
             Graphics g = this.CreateGraphics();
             float dpiX = g.DpiX;
-            float dpiY = g.DpiY;
             g.Dispose();
             // Positions are designed at 96 dpi and scaled by the actual dpi ratio; at 144 dpi the
             // ratio is 1.5, so the preview at 279,70 sized 183x150 moves to 418,105 and becomes
@@ -538,8 +537,8 @@ namespace IP_Wizard_III
             #endregion
             // The video preview control is placed in code, not by the designer, so it tracks the
             // dpi ratio computed above.
-            this.axPLCamV.Location = new System.Drawing.Point((int)((float)((279)) * dpi), (int)((float)((70)) * dpi));
-            this.axPLCamV.Size = new System.Drawing.Size((int)((float)((183)) * dpi), (int)((float)((150)) * dpi));
+            this.axPLCamV.Location = new System.Drawing.Point((int)(279 * dpi), (int)(70 * dpi));
+            this.axPLCamV.Size = new System.Drawing.Size((int)(183 * dpi), (int)(150 * dpi));
         }
 
         /// <summary>
