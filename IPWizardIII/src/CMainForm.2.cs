@@ -186,9 +186,7 @@ namespace IP_Wizard_III
             g.Dispose();
             // This ratio scales layout designed at 96 dpi to the current screen. At 120 dpi it
             // gives 96 / 120 = 0.8; at 96 dpi it gives 1.0.
-            float fLangRadio = (float)96 / nLangDpi;
-
-            return fLangRadio;
+            return 96 / nLangDpi;
         }
 
         private void m_S_ToChangeLanguageForAllObject(ref Clanguage vm_cText)
@@ -524,8 +522,7 @@ namespace IP_Wizard_III
         private int GetSelectedItemBrowsePacketManagerIndex()
         {
             String vm_sTargetMac = GetIpCamListViewSelectedMac();
-            int vm_nIndex = GB.vg_cBrowsePacketManager.m_F_n_GetIndexByMac(vm_sTargetMac);
-            return vm_nIndex;
+            return GB.vg_cBrowsePacketManager.m_F_n_GetIndexByMac(vm_sTargetMac);
         }
 
         private void IpCamListView_SelectedIndexChanged(object sender, EventArgs e)

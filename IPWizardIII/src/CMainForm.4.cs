@@ -792,13 +792,11 @@ namespace IP_Wizard_III
         #region Abstraction Layer
         private HttpConnectPrepareData m_F_t_HttpConnectPrepare_InterfaceUpdate(string m_str, string m_user, string m_password)
         {
-            HttpConnectPrepareData vl_tHttpResult = MC.m_F_s_HttpConnectPrepare(m_str, m_user, m_password);
-            return vl_tHttpResult;
+            return MC.m_F_s_HttpConnectPrepare(m_str, m_user, m_password);
         }
         private httpResponse m_F_t_CgiCommand_InterfaceUpdate(string m_ssProtocol, string m_sIp, int m_nPort, string m_scmd, string m_sUser, string m_sPw, int m_nTimeout = 7000, bool m_bSkipResponse = false)
         {
-            httpResponse vl_tHttpResponse = MC.m_F_t_CgiCommand(m_ssProtocol, m_sIp, m_nPort, m_scmd, m_sUser, m_sPw, m_nTimeout, !m_bSkipResponse);
-            return vl_tHttpResponse;
+            return MC.m_F_t_CgiCommand(m_ssProtocol, m_sIp, m_nPort, m_scmd, m_sUser, m_sPw, m_nTimeout, !m_bSkipResponse);
         }
         #endregion
     }
