@@ -809,8 +809,7 @@ namespace IP_Wizard_III
             locationBox.Size = new System.Drawing.Size(81, 22);
 
             comboBox_Language.Font = new System.Drawing.Font("新細明體", 10F);
-            // The language combo's X position comes from vm_nWaitInterval.
-            comboBox_Language.Location = new System.Drawing.Point(vm_nWaitInterval, 8);
+            comboBox_Language.Location = new System.Drawing.Point(50, 8);
             comboBox_Language.Size = new System.Drawing.Size(67, 21);
 
             //由於Button3a 是上方選單最後一個button，且位置會依照IpCamListView的高度不同而改變，因此放到其他位置進行初始化
