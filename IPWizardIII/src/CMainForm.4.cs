@@ -26,9 +26,8 @@ namespace IP_Wizard_III
             m_S_SetPasswordTextBoxColorDefault();
             vm_tPictureBox_View_Data.vm_sUserName = textBox_UserName.Text;
             vm_tPictureBox_View_Data.vm_sPassWord = textBox_Password.Text;
-            // Column 3 of the selected row is stored here as the MAC for the prepare step;
-            // elsewhere in this file the MAC is read from column 1, so the column order of the
-            // list view matters.
+            // Column 3 of the selected row is stored here as the MAC for the prepare step, so the
+            // column order of the list view matters.
             vm_tPictureBox_View_Data.vm_nSelectItemMac = IpCamListView.SelectedItems[0].SubItems[3].Text;
             // RunWorkerAsync throws if the worker is still busy, so a second click during a
             // running preview attempt is not guarded here.
@@ -530,7 +529,7 @@ namespace IP_Wizard_III
             //check data and change password status
 
             bool vl_bIsNoLAN1InputDataPass = false;
-            string vl_sMac;
+            string vl_sSelectedIp;
             string vl_sTestIp;
             bool vl_bIsSameIp;
             System.Windows.Forms.DialogResult vl_tRet;
@@ -622,11 +621,11 @@ namespace IP_Wizard_III
                 if (vl_bIsNoLAN1InputDataPass == false)
                 {
                     //check ip conflict
-                    vl_sMac = this.IpCamListView.SelectedItems[0].SubItems[1].Text;
+                    vl_sSelectedIp = this.IpCamListView.SelectedItems[0].SubItems[1].Text;
                     vl_sTestIp = this.ipAddressControl_IP_Address.Text;
                     // The duplicate test runs only after every field passed, so a conflict warning
                     // is never shown for input that is already invalid.
-                    vl_bIsSameIp = GB.vg_cBrowsePacketManager.vm_cIpCamInfo.m_F_bHasSameIp(vl_sTestIp, vl_sMac);
+                    vl_bIsSameIp = GB.vg_cBrowsePacketManager.vm_cIpCamInfo.m_F_bHasSameIp(vl_sTestIp, vl_sSelectedIp);
                     if (vl_bIsSameIp)
                     {
                         this.Invoke(vl_DoBefore_SameIpWarning);
