@@ -40,7 +40,7 @@ namespace IP_Wizard_III
             string vl_sUserName;
             string vl_sPassWord;
             string vl_sMac;
-            HttpConnectPrepareData vl_tHttpResult = new HttpConnectPrepareData();
+            HttpConnectPrepareData vl_tHttpResult;
             string vl_sStatus;
             string vl_sIp;
             int vl_nPort;
