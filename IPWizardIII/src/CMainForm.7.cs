@@ -401,18 +401,9 @@ namespace IP_Wizard_III
             // callbacks use. The search then ends at once, without the Searching thread.
             if (vm_cSendSockFd == null)
             {
-                bool vm_bLockTaken = false;
-                    try
-                    {
-                        Monitor.Enter(vm_cPerTimeLocker, ref vm_bLockTaken);
-                        CSearchPerIpcamTimer.Stop();
-                    }
-                    finally
-                    {
-                        if (vm_bLockTaken)
-                        {
-                            Monitor.Exit(vm_cPerTimeLocker);
-                        }
+                lock (vm_cPerTimeLocker)
+                {
+                    CSearchPerIpcamTimer.Stop();
                 }
 
 
@@ -441,18 +432,9 @@ namespace IP_Wizard_III
             Socket vm_cOnvifSendSockFd = GB.vg_cBrowsePacketManager.m_F_c_SendOnvifSearchBroadcast(GB.vg_cBonjour.m_F_s_GetIpFromNetworkCard());
             if (vm_cOnvifSendSockFd == null)
             {
-                bool vm_bLockTaken = false;
-                try
+                lock (vm_cPerTimeLocker)
                 {
-                    Monitor.Enter(vm_cPerTimeLocker, ref vm_bLockTaken);
                     CSearchPerIpcamTimer.Stop();
-                }
-                finally
-                {
-                    if (vm_bLockTaken)
-                    {
-                        Monitor.Exit(vm_cPerTimeLocker);
-                    }
                 }
 
                 // The vendor socket is already receiving, so it is closed here. Closing it ends
@@ -500,19 +482,10 @@ namespace IP_Wizard_III
             Socket vm_cOnvifSok = vm_cSearchStruct.onvifSocket;
 
 
-            bool vm_bLockTaken = false;
-            try
+            lock (vm_cFirstLocker)
             {
                 // Marks that no reply has been seen yet. The first callback clears this flag.
-                Monitor.Enter(vm_cFirstLocker, ref vm_bLockTaken);
                 vm_bIsFirstTime = true;
-            }
-            finally
-            {
-                if (vm_bLockTaken)
-                {
-                    Monitor.Exit(vm_cFirstLocker);
-                }
             }
 
 
@@ -546,34 +519,16 @@ namespace IP_Wizard_III
                 }
 
                 bool vm_bIsFirstSearch = true;
-                bool vm_bFirstLockTaken = false;
-                try
+                lock (vm_cFirstLocker)
                 {
-                    Monitor.Enter(vm_cFirstLocker, ref vm_bFirstLockTaken);
                     vm_bIsFirstSearch = vm_bIsFirstTime;
-                }
-                finally
-                {
-                    if (vm_bFirstLockTaken)
-                    {
-                        Monitor.Exit(vm_cFirstLocker);
-                    }
                 }
 
             
-                    long vm_lSearchTime = 0;
-                    bool vm_bSearchLockTaken = false;
-                    try
+                long vm_lSearchTime = 0;
+                lock (vm_cPerTimeLocker)
                 {
-                        Monitor.Enter(vm_cPerTimeLocker, ref vm_bSearchLockTaken);
-                        vm_lSearchTime = CSearchPerIpcamTimer.ElapsedMilliseconds;
-                }
-                finally
-                {
-                    if (vm_bSearchLockTaken)
-                    {
-                        Monitor.Exit(vm_cPerTimeLocker);
-                    }
+                    vm_lSearchTime = CSearchPerIpcamTimer.ElapsedMilliseconds;
                 }
 
 
@@ -600,21 +555,12 @@ namespace IP_Wizard_III
                 }
             }
 
-            bool vm_bLockTaken2 = false;
-                try
-                {
-                    // The timer is stopped under the lock so that a late callback sees IsRunning
-                    // false and does not restart it.
-                    Monitor.Enter(vm_cPerTimeLocker, ref vm_bLockTaken2);
-                    CSearchPerIpcamTimer.Stop();
-                }
-                finally
-                {
-                    if (vm_bLockTaken2)
-                    {
-                        Monitor.Exit(vm_cPerTimeLocker);
-                    }
-                }
+            lock (vm_cPerTimeLocker)
+            {
+                // The timer is stopped under the lock so that a late callback sees IsRunning
+                // false and does not restart it.
+                CSearchPerIpcamTimer.Stop();
+            }
 
 
             // Closing the sockets makes any pending BeginReceiveFrom complete with
