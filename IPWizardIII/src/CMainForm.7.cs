@@ -378,8 +378,8 @@ namespace IP_Wizard_III
             }));            
 
                 Thread.Sleep(25);
-                long vm_lSkipBackSearchWaitTimeSec = CStartFromSearchFinnishTimer.ElapsedMilliseconds;
-                m_S_WaitSearchIntervalTime(vm_lSkipBackSearchWaitTimeSec, 99 - 50 - vm_nSearchWaitTimeSec);
+                long vm_lSinceLastSearchMs = CStartFromSearchFinnishTimer.ElapsedMilliseconds;
+                m_S_WaitSearchIntervalTime(vm_lSinceLastSearchMs, 99 - 50 - vm_nSearchWaitTimeSec);
                 this.Invoke(new MethodInvoker(() =>
                 {
                     progressBar.Value = 60;
@@ -996,8 +996,8 @@ namespace IP_Wizard_III
 
             bw.ReportProgress(vm_nWaitInterval);
             Thread.Sleep(25);
-            long vm_lSkipBackSearchWaitTimeSec = CStartFromSearchFinnishTimer.ElapsedMilliseconds;
-            m_S_WaitSearchIntervalTime(vm_lSkipBackSearchWaitTimeSec, 99 - 50 - vm_nSearchWaitTimeSec);
+            long vm_lSinceLastSearchMs = CStartFromSearchFinnishTimer.ElapsedMilliseconds;
+            m_S_WaitSearchIntervalTime(vm_lSinceLastSearchMs, 99 - 50 - vm_nSearchWaitTimeSec);
 
             bw.ReportProgress(60);
             Thread.Sleep(25);
