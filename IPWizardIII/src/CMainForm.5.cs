@@ -741,11 +741,11 @@ partial class CMainForm
     
         // A trailing "\n\n\r\n" is cut off so the last line parses cleanly. It is cut only when
         // found after position 0.
-        int vm_nIndex_LastSemicolonNR = vm_sInfoStr.LastIndexOf("\n\n\r\n");
+        int vm_nIndex_LastBlankLines = vm_sInfoStr.LastIndexOf("\n\n\r\n");
 
-        if (vm_nIndex_LastSemicolonNR > 0)
+        if (vm_nIndex_LastBlankLines > 0)
         {
-            vm_sInfoStr = vm_sInfoStr.Substring(0, vm_nIndex_LastSemicolonNR);
+            vm_sInfoStr = vm_sInfoStr.Substring(0, vm_nIndex_LastBlankLines);
         }
         #endregion
 
