@@ -266,14 +266,14 @@ namespace IP_Wizard_III
             
             // The form stays disabled while the summary box is open. Anything other than OK
             // cancels the submit, and nothing is sent.
-            DialogResult rrr = MessageBox.Show(sMessageBox, vm_cText.m_F_s_GetText("messageboxYesOrNo_WLAN_Setting").vm_sText, MessageBoxButtons.OKCancel);
+            DialogResult tConfirmResult = MessageBox.Show(sMessageBox, vm_cText.m_F_s_GetText("messageboxYesOrNo_WLAN_Setting").vm_sText, MessageBoxButtons.OKCancel);
 
             MethodInvoker methodInvokerDelegateEnd = delegate
             {
                 this.Enabled = true;
             };
             this.Invoke(methodInvokerDelegateEnd);
-			if (rrr != DialogResult.OK)
+			if (tConfirmResult != DialogResult.OK)
 			{
 				return;
 			}
