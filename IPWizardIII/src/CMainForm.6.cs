@@ -29,8 +29,8 @@ namespace IP_Wizard_III
 	public partial class CMainForm : XCoolForm.XCoolForm
 	{
 		/// <summary>
-		/// vm_nWaitInterval sets both timer intervals, the progress marquee speed and the language
-		/// box's X position. Escape clicks the hidden "right" button, the form's CancelButton.
+		/// vm_nWaitInterval sets both timer intervals and the progress marquee speed. Escape
+		/// clicks the hidden "right" button, the form's CancelButton.
 		/// </summary>
 		void InitializeComponent()
 		{
@@ -2088,7 +2088,7 @@ namespace IP_Wizard_III
             // 
             this.comboBox_Language.Font = new System.Drawing.Font("新細明體", 10F);
             this.comboBox_Language.FormattingEnabled = true;
-            this.comboBox_Language.Location = new System.Drawing.Point(vm_nWaitInterval, 8);
+            this.comboBox_Language.Location = new System.Drawing.Point(50, 8);
             this.comboBox_Language.Margin = new System.Windows.Forms.Padding(2);
             this.comboBox_Language.Name = "comboBox_Language";
             this.comboBox_Language.Size = new System.Drawing.Size(67, 21);
