@@ -72,14 +72,11 @@ namespace IP_Wizard_III
                     strStatus = "Timeout";
             }
 
-            httpResponse structResult
-                = new httpResponse
+            return new httpResponse
                 {
                     vm_sStatus = strStatus,
                     vm_sContent = strContent
                 };
-
-            return structResult;
         }
 
 
@@ -229,14 +226,11 @@ namespace IP_Wizard_III
                 strStatus = "File overwritten Fail";
             }
 
-            httpResponse structResult
-                = new httpResponse
+            return new httpResponse
                 {
                     vm_sStatus = strStatus,
                     vm_sContent = strContent
                 };
-
-            return structResult;
         }
 
 
@@ -318,7 +312,7 @@ namespace IP_Wizard_III
                         byte[] strRequeststreambuffer = attachmentMemoryStream.ToArray();
 
                         attachmentMemoryStream.Position = 0;
-                        request.ContentLength = (Int32)strRequeststreambuffer.Length;
+                        request.ContentLength = strRequeststreambuffer.Length;
 
                         using (Stream requestStream = request.GetRequestStream())
                         {// strRequeststreambuffer --> attachmentMemoryStream.ToArray()
@@ -342,8 +336,7 @@ namespace IP_Wizard_III
                                 else
                                 {
                                     strStatus = response.StatusCode.ToString();
-                                    string strStreambuffer = response.CharacterSet;
-                                    strContent = strStreambuffer;
+                                    strContent = response.CharacterSet;
                                 }
                             }
                         }
@@ -365,14 +358,11 @@ namespace IP_Wizard_III
                     strStatus = WebExc.Status.ToString();
             }
 
-            httpResponse structResult
-                = new httpResponse
+            return new httpResponse
                 {
                     vm_sStatus = strStatus,
                     vm_sContent = strContent
                 };
-
-            return structResult;
         }
 
         /*
@@ -461,9 +451,7 @@ namespace IP_Wizard_III
             string sss = Encoding.ASCII.GetString(vm_bByte);
             MatchCollection mc = r.Matches(sss);
 
-            int nn = mc.Count;
-
-            return nn;
+            return mc.Count;
         }
 
         /* 
@@ -649,7 +637,7 @@ namespace IP_Wizard_III
                                 stream,
                                 false,
                                  new RemoteCertificateValidationCallback(IP_Wizard_III.Httper.ValidateClientCertificate),
-                                (LocalCertificateSelectionCallback)null)
+                                null)
                             )
                             {
 
@@ -724,7 +712,7 @@ namespace IP_Wizard_III
                 {
                     case WebExceptionStatus.ProtocolError:
                         // Get HttpWebResponse so that you can check the HTTP status code.
-                        nStatus = (int)-1 * (int)((HttpWebResponse)WebExc.Response).StatusCode;
+                        nStatus = -1 * (int)((HttpWebResponse)WebExc.Response).StatusCode;
                         break;
                     case WebExceptionStatus.CacheEntryNotFound:
                         nStatus = -4;
