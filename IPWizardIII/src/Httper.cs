@@ -448,8 +448,8 @@ namespace IP_Wizard_III
         private static int m_F_n_GetTargetAsciiStringCountOfBytes(byte[] vm_bByte, string vm_sTarget)
         {
             Regex r = new Regex(vm_sTarget);
-            string sss = Encoding.ASCII.GetString(vm_bByte);
-            MatchCollection mc = r.Matches(sss);
+            string strText = Encoding.ASCII.GetString(vm_bByte);
+            MatchCollection mc = r.Matches(strText);
 
             return mc.Count;
         }
@@ -1103,8 +1103,8 @@ namespace IP_Wizard_III
             Array.Copy(vm_bInputData, nBodyStartIndex + bytesHeaderEndding.Length, vm_bBody, 0, nBodyLen);
 
             /* 確認http 回應開頭有無"HTTP/1.1 或 HTTP/1.0" equal "HTTP/"， 沒有表示這可能<\r\n\r\n><\r\n><HTTP Response Status Code> */
-            string retHttpStatusStr2 = htmlHeaderStr.Length < 5 ? htmlHeaderStr : htmlHeaderStr.Substring(0, 5);
-            if (retHttpStatusStr2 != "HTTP/")
+            string strHttpPrefix = htmlHeaderStr.Length < 5 ? htmlHeaderStr : htmlHeaderStr.Substring(0, 5);
+            if (strHttpPrefix != "HTTP/")
             {
                 vm_nHttpCode = -1;
                 vm_nHttpStatus = null;
