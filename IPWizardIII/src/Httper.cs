@@ -512,13 +512,13 @@ namespace IP_Wizard_III
 
                             byte[] buffer = new byte[512000];
                             Thread.Sleep(1000); // keep-alive 需要這段
-                            int nmBdBytes = 0, nCount = 0;
+                            int nBytesRead = 0, nCount = 0;
 
                             switch (vm_tReceiveMode) //CGI-2000 都會回header and html force 1
                             {
                                 case HttpReceiveMode.HEADER_ONLY:
-                                    nmBdBytes = stream.Read(buffer, 0, buffer.Length);
-                                    strRequest.Write(buffer, 0, nmBdBytes);
+                                    nBytesRead = stream.Read(buffer, 0, buffer.Length);
+                                    strRequest.Write(buffer, 0, nBytesRead);
                                     break;
 
                                 case HttpReceiveMode.READ_TO_HTML_ONCE:
@@ -542,10 +542,10 @@ namespace IP_Wizard_III
                                     int nPatternCount = 0;
                                     for (; nPatternCount < nCount; )
                                     {
-                                        nmBdBytes = stream.Read(buffer, 0, buffer.Length);
-                                        if (nmBdBytes <= 0)
+                                        nBytesRead = stream.Read(buffer, 0, buffer.Length);
+                                        if (nBytesRead <= 0)
                                             break;
-                                        strRequest.Write(buffer, 0, nmBdBytes);
+                                        strRequest.Write(buffer, 0, nBytesRead);
                                         Thread.Sleep(1000); // 保守起見 切換這個值為<1000>, 原先值為<500>
 
                                         nPatternCount = m_F_n_GetTargetAsciiStringCountOfBytes(strRequest.GetBuffer(), "</html>");
@@ -555,9 +555,9 @@ namespace IP_Wizard_III
 
                                 default:
 
-                                    while ((nmBdBytes = stream.Read(buffer, 0, buffer.Length)) > 0)
+                                    while ((nBytesRead = stream.Read(buffer, 0, buffer.Length)) > 0)
                                     {
-                                        strRequest.Write(buffer, 0, nmBdBytes);
+                                        strRequest.Write(buffer, 0, nBytesRead);
                                         Thread.Sleep(500);
                                     }
                                     break;
@@ -642,7 +642,7 @@ namespace IP_Wizard_III
                             {
 
                                 sslStream.AuthenticateAsClient(vm_sIp);
-                                int nmBdBytes = 0, nCount = 0;
+                                int nBytesRead = 0, nCount = 0;
 
                                 sslStream.Write(vm_bSendData, 0, vm_bSendData.Length);
 
@@ -655,8 +655,8 @@ namespace IP_Wizard_III
                                 switch (vm_tReceiveMode)
                                 {
                                     case HttpReceiveMode.HEADER_ONLY:
-                                        nmBdBytes = sslStream.Read(buffer, 0, tcpClient.ReceiveBufferSize);
-                                        strRequest.Write(buffer, 0, nmBdBytes);
+                                        nBytesRead = sslStream.Read(buffer, 0, tcpClient.ReceiveBufferSize);
+                                        strRequest.Write(buffer, 0, nBytesRead);
                                         break;
                                     case HttpReceiveMode.READ_TO_HTML_ONCE:
                                     case HttpReceiveMode.READ_TO_HTML_TWICE:
@@ -679,10 +679,10 @@ namespace IP_Wizard_III
                                         int nPatternCount = 0;
                                         for (; nPatternCount < nCount; )
                                         {
-                                            nmBdBytes = sslStream.Read(buffer, 0, buffer.Length);
-                                            if (nmBdBytes <= 0)
+                                            nBytesRead = sslStream.Read(buffer, 0, buffer.Length);
+                                            if (nBytesRead <= 0)
                                                 break;
-                                            strRequest.Write(buffer, 0, nmBdBytes);
+                                            strRequest.Write(buffer, 0, nBytesRead);
                                             Thread.Sleep(1000); // 保守起見 切換這個值為<1000>, 原先值為<500>
 
                                             nPatternCount = m_F_n_GetTargetAsciiStringCountOfBytes(strRequest.GetBuffer(), "</html>");
@@ -690,9 +690,9 @@ namespace IP_Wizard_III
 
                                         break;
                                     default:
-                                        while ((nmBdBytes = sslStream.Read(buffer, 0, buffer.Length)) > 0)
+                                        while ((nBytesRead = sslStream.Read(buffer, 0, buffer.Length)) > 0)
                                         {
-                                            strRequest.Write(buffer, 0, nmBdBytes);
+                                            strRequest.Write(buffer, 0, nBytesRead);
                                         }
                                         break;
                                 }
