@@ -375,7 +375,7 @@ namespace IP_Wizard_III
             //变量定义
             byte[] bytes = new byte[vm_nMessageBufferSize];
             IPEndPoint vm_tReceiveIpEndPoint = new IPEndPoint(IPAddress.Any, 0);//创建IPEndPoint用于接受数据包，使用Any与任意端口类型会让系统自行分配IP和端口
-            EndPoint vm_cReceiveEndPoint = (EndPoint)vm_tReceiveIpEndPoint;
+            EndPoint vm_cReceiveEndPoint = vm_tReceiveIpEndPoint;
 
             try
             {
@@ -467,7 +467,7 @@ namespace IP_Wizard_III
             //变量定义
             byte[] bytes = new byte[vm_nMessageBufferSize];
             IPEndPoint vm_tReceiveIpEndPoint = new IPEndPoint(IPAddress.Any, 0);//创建IPEndPoint用于接受数据包，使用Any与任意端口类型会让系统自行分配IP和端口
-            EndPoint vm_cReceiveEndPoint = (EndPoint)vm_tReceiveIpEndPoint;
+            EndPoint vm_cReceiveEndPoint = vm_tReceiveIpEndPoint;
 
             try
             {
@@ -502,7 +502,7 @@ namespace IP_Wizard_III
 
             // Tags the reply with a search type of 1, used when m_S_AddIpcam compares search
             // types.
-            vm_tIpCamMessage.vm_tExtInfo.vm_tSearchType = 1;//onvif搜寻类型
+            vm_tIpCamMessage.vm_tExtInfo.vm_tSearchType = (byte)SearchType.Onvif;//onvif搜寻类型
 
             string vm_bIsIpCamRepeat = "no";
             UInt64 vm_nMacNew = BitConverter.ToUInt64(byteMac, 0);
@@ -683,8 +683,7 @@ namespace IP_Wizard_III
             BrowsePacket vm_tIPCam = vm_tIPCam_List[vm_nIndex];
             char[] tDIPSChar = vm_tIPCam.vm_tExtInfo.vm_sDIPS;
             // The string keeps all ten characters, including any trailing '\0'.
-            string vm_sDIPS = new string(tDIPSChar);
-            return vm_sDIPS;
+            return new string(tDIPSChar);
         }
 
         /// <summary>
@@ -838,7 +837,7 @@ namespace IP_Wizard_III
         public int m_F_n_GetIndexByMacNumber(ulong vm_nMac)
         {
             int vm_i;
-            for (vm_i = 0; vm_i < (int)vm_nIpCamCounter; vm_i++)
+            for (vm_i = 0; vm_i < vm_nIpCamCounter; vm_i++)
             {
                 if (vm_nMac == vm_nMacNumberList[vm_i])
                 {
