@@ -110,13 +110,12 @@ namespace IP_Wizard_III
                     break;
                 }
             }
-            int NTEInstance = 0;
-            bool bRes = f_IPHelper.FindAdapterIndex(f_vm_sNetworkCardIpSelectedByBonjour, out NTEInstance);
-            string _sIp = f_vm_sNetworkCardIpSelectedByBonjour;
-            string _sBoujourIp = m_F_s_NewBoujourIp(_sIp);
+            int vm_nAdapterIndex = 0;
+            bool bRes = f_IPHelper.FindAdapterIndex(f_vm_sNetworkCardIpSelectedByBonjour, out vm_nAdapterIndex);
+            string _sBoujourIp = m_F_s_NewBoujourIp(f_vm_sNetworkCardIpSelectedByBonjour);
             if (true == bRes)
             {
-                bRes = f_IPHelper.AddIPAddress(_sBoujourIp, Customization.vg_sBoujourIpMask, NTEInstance, out NTEContext);
+                bRes = f_IPHelper.AddIPAddress(_sBoujourIp, Customization.vg_sBoujourIpMask, vm_nAdapterIndex, out NTEContext);
                 if (true == bRes)
                 {
                     IsNTEContextUseful = true;
