@@ -636,7 +636,7 @@ namespace IP_Wizard_III
                             using (SslStream sslStream = new SslStream(
                                 stream,
                                 false,
-                                 new RemoteCertificateValidationCallback(IP_Wizard_III.Httper.ValidateClientCertificate),
+                                 new RemoteCertificateValidationCallback(ValidateClientCertificate),
                                 null)
                             )
                             {
