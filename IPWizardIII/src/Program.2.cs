@@ -31,8 +31,8 @@ namespace IP_Wizard_III {
 
         [STAThread]
         static void Main() {
-            bool hr = m_S_CheckIpwizardIsOpened();
-            if (hr) return;
+            bool vl_bAlreadyRunning = m_S_CheckIpwizardIsOpened();
+            if (vl_bAlreadyRunning) return;
             bool FileExist = false;
             // Each support file is checked before anything else so a missing file ends startup
             // with a coded error instead of failing later inside the viewer control or address
@@ -109,15 +109,15 @@ namespace IP_Wizard_III {
         }
 
         private static bool m_S_CheckIpwizardIsOpened() {
-            bool Combned;
+            bool vl_bCreatedNew;
             Attribute attribute = Attribute.GetCustomAttribute(System.Reflection.Assembly.GetExecutingAssembly(), typeof(GuidAttribute));
             string id = ((GuidAttribute)attribute).Value;
             // The mutex is named after the assembly GUID, so every copy of this build contends for
-            // the same name; Combned is false when another process already holds it.
-            _mutex = new Mutex(true, id, out Combned);
+            // the same name; vl_bCreatedNew is false when another process already holds it.
+            _mutex = new Mutex(true, id, out vl_bCreatedNew);
             // Another copy is running: bring its window back with ShowWindow and return true so
             // Main exits before any file checks or registration.
-            if (Combned == false) {
+            if (vl_bCreatedNew == false) {
                 System.Diagnostics.Process[] process = System.Diagnostics.Process.GetProcessesByName("IP Wizard III");
                 if (process.Length > 0) {
                     // The list holds this new copy too; its window is the running copy's.
