@@ -151,7 +151,7 @@ namespace IP_Wizard_III {
         private static bool m_F_b_IsScreenVerticalResolution() {
             int width = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Width;
             int height = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height;
-            if (System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height > System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Width) {
+            if (height > width) {
                 return true;
             } else {
                 return false;
@@ -159,7 +159,6 @@ namespace IP_Wizard_III {
         }
 
         private static bool m_F_b_UseSmallSize() {
-            int width = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Width;
             int height = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height;
             // Screens under 864 pixels tall get the shorter form; for example 1366x768 switches to
             // a height of 646, which then passes the height check.
