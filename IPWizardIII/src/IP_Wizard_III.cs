@@ -112,8 +112,8 @@ namespace IP_Wizard_III {
                 vl_sMacStringSplit[4] = vm_sMac.Substring(8, 2);
                 vl_sMacStringSplit[5] = vm_sMac.Substring(10, 2);
             }
-            ulong ssss = Convert.ToUInt64(vl_sMacStringSplit[0] + vl_sMacStringSplit[1] + vl_sMacStringSplit[2] + vl_sMacStringSplit[3] + vl_sMacStringSplit[4] + vl_sMacStringSplit[5], 16);
-            byte[] vl_bByteArray = BitConverter.GetBytes(ssss);
+            ulong vl_nMac = Convert.ToUInt64(vl_sMacStringSplit[0] + vl_sMacStringSplit[1] + vl_sMacStringSplit[2] + vl_sMacStringSplit[3] + vl_sMacStringSplit[4] + vl_sMacStringSplit[5], 16);
+            byte[] vl_bByteArray = BitConverter.GetBytes(vl_nMac);
             // Bytes 5 down to 0 of the little-endian value restore the written order, so
             // "00-11-22-33-44-55" gives {0x00,0x11,0x22,0x33,0x44,0x55}.
             return new byte[]{vl_bByteArray[5], 
