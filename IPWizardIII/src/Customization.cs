@@ -514,8 +514,7 @@ namespace IP_Wizard_III
             {
                 int x = Convert.ToInt32(vm_sdata[0]);
                 int y = Convert.ToInt32(vm_sdata[1]);
-                Size vm_cReSizeValue = new Size(x, y);
-                return vm_cReSizeValue;
+                return new Size(x, y);
             }
             catch (Exception)
             {
@@ -543,8 +542,7 @@ namespace IP_Wizard_III
             {
                 int x = Convert.ToInt32(vm_sdata[0]);
                 int y = Convert.ToInt32(vm_sdata[1]);
-                Point vm_cReSizeValue = new Point(x, y);
-                return vm_cReSizeValue;
+                return new Point(x, y);
             }
             catch (Exception)
             {
@@ -607,8 +605,7 @@ namespace IP_Wizard_III
             }
             if (R >= 0 && R <= 255 && G >= 0 && G <= 255 && B >= 0 && B <= 255)
             {
-                Color mac = Color.FromArgb(R, G, B);
-                return mac;
+                return Color.FromArgb(R, G, B);
             }
             else
             {
