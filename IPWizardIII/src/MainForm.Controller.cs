@@ -296,7 +296,7 @@ namespace IP_Wizard_III
             
 
 
-            HttpConnectPrepareData vl_tReturn = default(HttpConnectPrepareData);
+            HttpConnectPrepareData vl_tReturn = new HttpConnectPrepareData();
 
             vl_tReturn.status = "";
             vl_tReturn.vm_nPort = 0;
@@ -385,7 +385,7 @@ namespace IP_Wizard_III
         /// <returns></returns>
         public VideoProfileData m_F_s_GetVideoProfile(string vm_sProtocol, string vm_sIp, int vm_nPort, String vm_sUserName, String vm_sPassWord)
         {
-            VideoProfileData vl_tVideoProfile = default(VideoProfileData);
+            VideoProfileData vl_tVideoProfile = new VideoProfileData();
 
             vl_tVideoProfile.vm_sProfileName = "";
             vl_tVideoProfile.vm_bErrer = false;
@@ -800,7 +800,7 @@ namespace IP_Wizard_III
 
 
 
-            WirelessIpCamInfo vl_tWirelessIpCamInfo = default(WirelessIpCamInfo);
+            WirelessIpCamInfo vl_tWirelessIpCamInfo = new WirelessIpCamInfo();
 
             string[] vl_sSplitMessage = Regex.Split(vm_sInfoStr, "\n", RegexOptions.IgnoreCase);
             for (int i = 0; i < vl_sSplitMessage.Length; i++)
