@@ -232,8 +232,8 @@ namespace IP_Wizard_III
             UInt32 vl_nIpAddr1 = IpStr2Uint(vm_sIp1);
             UInt32 vl_nIpAddr2 = IpStr2Uint(vm_sIp2);
             UInt32 vl_nDisplayMask = IpStr2Uint(vm_sSubNetMask);
-            UInt32 vl_nPublicIp1 = (UInt32)(vl_nIpAddr1 & vl_nDisplayMask);
-            UInt32 vl_nPublicIp2 = (UInt32)(vl_nIpAddr2 & vl_nDisplayMask);
+            UInt32 vl_nPublicIp1 = vl_nIpAddr1 & vl_nDisplayMask;
+            UInt32 vl_nPublicIp2 = vl_nIpAddr2 & vl_nDisplayMask;
             if (vl_nPublicIp1 == vl_nPublicIp2)
             {
                 return true;
