@@ -70,7 +70,7 @@ namespace IP_Wizard_III
             RawDeviceName[31] = 0;
             // The title buffer must be at least 32 bytes, since byte 31 is overwritten with zero.
             // The text is cut at the first zero byte.
-            String vl_sDeviceName_temp = DataConverter.m_F_s_ASCIIToStr(RawDeviceName);
+            String vl_sDeviceName = DataConverter.m_F_s_ASCIIToStr(RawDeviceName);
 
 
 
@@ -101,11 +101,9 @@ namespace IP_Wizard_III
             //------------------------
             //   Mac EX : 00-40-8C-19-2C-AE
             //-------------------
-            string vl_sMac_temp = "";
             // BitConverter writes each byte as two upper-case hex digits joined by hyphens, e.g.
             // 00-40-8C-19-2C-AE, so the row uses that form and not colons.
-            vl_sMac_temp = BitConverter.ToString(GB.vg_cBrowsePacketManager[vm_nIndex].vm_tPayload.vm_bMAC, 0);
-            String vl_sMac = vl_sMac_temp;
+            String vl_sMac = BitConverter.ToString(GB.vg_cBrowsePacketManager[vm_nIndex].vm_tPayload.vm_bMAC, 0);
 
 
             //------------------------
@@ -114,7 +112,7 @@ namespace IP_Wizard_III
             // The text is cut at the first zero byte; a full field has none and is kept whole.
             String vl_sFirmwareVersion = DataConverter.m_F_s_ASCIIToStr(GB.vg_cBrowsePacketManager[vm_nIndex].vm_tExtInfo.vm_sFwVersion);
 
-            vl_tListViewItem.vm_sDeviceName = vl_sDeviceName_temp;
+            vl_tListViewItem.vm_sDeviceName = vl_sDeviceName;
             vl_tListViewItem.vm_sIp = vl_sIp;
             vl_tListViewItem.vm_sMac = vl_sMac;
             vl_tListViewItem.vm_sPort = vl_sPort;
