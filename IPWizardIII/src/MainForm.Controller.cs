@@ -659,7 +659,7 @@ namespace IP_Wizard_III
                                     )
         {
 
-            httpResponse vl_tHttpResponse = Httper.m_F_t_SendCommand
+            return Httper.m_F_t_SendCommand
                                             (
                                                 vm_sProtocol, 
                                                 vm_sIp, 
@@ -670,8 +670,6 @@ namespace IP_Wizard_III
                                                 vm_nTimeout, 
                                                 vm_bReturnContent
                                             );
-
-            return vl_tHttpResponse;
         }
 
 
