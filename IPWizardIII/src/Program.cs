@@ -151,8 +151,8 @@ namespace IP_Wizard_III
             for (int i = 0; i < vm_sAllNetworkCardsId_.Length; i++)
             {
                 NetworkCardIp[] vm_tIps = this.m_F_t_GetIpByNetworkCardId(vm_sAllNetworkCardsId_[i], vm_tTotalIpList);
-                NetworkCardIp[] vm_wIfiIps = this.m_F_t_GetWirelessIp(vm_tIps);
-                NetworkCardIp[] vm_tOpretaionalStatusUpIps = this.m_F_t_GetNetworkInterfaceIsUpIp(vm_wIfiIps);
+                NetworkCardIp[] vm_tWifiIps = this.m_F_t_GetWirelessIp(vm_tIps);
+                NetworkCardIp[] vm_tOpretaionalStatusUpIps = this.m_F_t_GetNetworkInterfaceIsUpIp(vm_tWifiIps);
                 NetworkCardIp? vm_tRemandIp = this.m_F_s_SelectInterfaceIpFromList(vm_tOpretaionalStatusUpIps);
                 if (vm_tRemandIp.HasValue == true)
                 {
