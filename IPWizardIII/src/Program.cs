@@ -455,10 +455,10 @@ namespace IP_Wizard_III
                 try
                 {
                     //"FontIndex"
-                    Decimal vm_uFontIndex = System.Convert.ToInt32(vm_sSplitResult[0]);
+                    int vm_nFontIndex = System.Convert.ToInt32(vm_sSplitResult[0]);
                     // Font indexes must appear as 0, 1, 2 and so on, in order. This makes the list
                     // position equal the index that label and button lines use.
-                    if (vm_uFontIndex != vm_nFontDowmCounter)
+                    if (vm_nFontIndex != vm_nFontDowmCounter)
                     {
                         MB.m_S_FileFormatError(vm_sFileData, "data parameter context is not correct,\nfont index is not correct.", "000000000025", i, vm_tFileArray[i]);
                         System.Environment.Exit(1);
