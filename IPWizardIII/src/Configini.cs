@@ -57,15 +57,13 @@ namespace IP_Wizard_III
         private bool m_F_b_Exist()
         {
             string vm_sPath = m_F_s_Path();
-            bool vm_bExist = File.Exists(vm_sPath);
-            return vm_bExist;
+            return File.Exists(vm_sPath);
         }
 
         private string[] m_F_Read()
         {
             string vm_sPath = m_F_s_Path();
-            string[] vm_sLines = File.ReadAllLines(vm_sPath);
-            return vm_sLines;
+            return File.ReadAllLines(vm_sPath);
         }
 
         private void m_S_Write(string[] vm_sContext)
@@ -76,8 +74,7 @@ namespace IP_Wizard_III
 
         private string m_F_s_Path()
         {
-            string vm_sConfigPath = IO.m_F_s_PathFromApp(vm_sPathForConfigini);
-            return vm_sConfigPath;
+            return IO.m_F_s_PathFromApp(vm_sPathForConfigini);
         }
     }
 }
