@@ -526,13 +526,13 @@ namespace IP_Wizard_III
         /// <summary>
         /// Same rules as m_F_cStr2Size_Check but builds a Point.
         /// </summary>
-        static private Point m_F_cStr2Point_Check(string vm_sSizeStr, char vm_sSplitChar,
+        static private Point m_F_cStr2Point_Check(string vm_sPointStr, char vm_sSplitChar,
             int i,
             string vm_sLine,
             string vm_sPath)
         {
 
-            string[] vm_sdata = vm_sSizeStr.Split(vm_sSplitChar);
+            string[] vm_sdata = vm_sPointStr.Split(vm_sSplitChar);
             if (vm_sdata.Length != 2)
             {
                 MB.m_S_FileFormatError(vm_sPath, "data parameter context is not correct,this data is not 2 numbers", "000000000065", i, vm_sLine);
