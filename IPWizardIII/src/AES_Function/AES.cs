@@ -142,8 +142,8 @@ namespace AES_Function
             string Numbertemp = Number.ToString();
             foreach (char a in Numbertemp)
             {
-                int aa = Convert.ToInt32(a.ToString());
-                sum = sum + aa;
+                int digit = Convert.ToInt32(a.ToString());
+                sum = sum + digit;
             }
             return sum;
         }
@@ -287,8 +287,7 @@ namespace AES_Function
         public static Bitmap ByteToBitmap(byte[] blob)
         {
             MemoryStream mStream = new MemoryStream();
-            byte[] pData = blob;
-            mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
+            mStream.Write(blob, 0, blob.Length);
             mStream.Position = 0;
 
             // A Bitmap made from a stream keeps reading that stream, so a copy is returned before it closes.
@@ -363,8 +362,8 @@ namespace AES_Function
             passwordBytes = SHA256.Create().ComputeHash(passwordBytes);
             byte[] bytesDecrypted = AES_Decrypt(bytesToBeDecrypted, passwordBytes);
 
-            Icon outBitmap = BytesToIcon(bytesDecrypted);
-            return outBitmap;
+            Icon outIcon = BytesToIcon(bytesDecrypted);
+            return outIcon;
         }
         //加密檔案路徑轉string utf8格式的txt
         public static string AES_DecryptFileToStr(string inputFilePath, string password)
