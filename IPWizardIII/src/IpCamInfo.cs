@@ -56,8 +56,7 @@ namespace IP_Wizard_III
             {
                 byte[] vm_sDeviceTitle = vm_tIPCam_List[i].vm_tExtInfo.vm_sExDeviceTitle.ToArray();
                 vm_sDeviceTitle[31] = 0;
-                string vm_sDeviceTitleUnicode = DataConverter.m_F_s_ASCIIToStr(vm_sDeviceTitle);
-                vm_sDeviceTitleStrList[i] = vm_sDeviceTitleUnicode;
+                vm_sDeviceTitleStrList[i] = DataConverter.m_F_s_ASCIIToStr(vm_sDeviceTitle);
             }
         }
 
@@ -106,8 +105,7 @@ namespace IP_Wizard_III
             vm_sSoftwareVersionStrList = new string[vm_nIpCamCounter];
             for (int i = 0; i < vm_nIpCamCounter; i++)
             {
-                string vm_sSoftwareVersion = DataConverter.m_F_s_ASCIIToStr(vm_tIPCam_List[i].vm_tExtInfo.vm_sFwVersion);
-                vm_sSoftwareVersionStrList[i] = vm_sSoftwareVersion;
+                vm_sSoftwareVersionStrList[i] = DataConverter.m_F_s_ASCIIToStr(vm_tIPCam_List[i].vm_tExtInfo.vm_sFwVersion);
             }
         }
 
