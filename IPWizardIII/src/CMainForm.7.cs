@@ -374,7 +374,7 @@ namespace IP_Wizard_III
             CStartFromSearchFinnishTimer.Stop();
 
             this.Invoke(new MethodInvoker(() => {
-                progressBar.Value = vm_nWaitInterval;
+                progressBar.Value = 50;
             }));            
 
                 Thread.Sleep(25);
@@ -994,7 +994,7 @@ namespace IP_Wizard_III
             // fixed.
             CStartFromSearchFinnishTimer.Stop();
 
-            bw.ReportProgress(vm_nWaitInterval);
+            bw.ReportProgress(50);
             Thread.Sleep(25);
             long vm_lSinceLastSearchMs = CStartFromSearchFinnishTimer.ElapsedMilliseconds;
             m_S_WaitSearchIntervalTime(vm_lSinceLastSearchMs, 99 - 50 - vm_nSearchWaitTimeSec);

@@ -32,10 +32,9 @@ namespace IP_Wizard_III
         {
             progressBar.Value = e.ProgressPercentage;
 
-            // A report equal to vm_nWaitInterval marks the start of a pass: search mode clears the
-            // list, and wireless-test mode resets the found flag before the target MAC is looked
-            // for again.
-            if (e.ProgressPercentage == vm_nWaitInterval)
+            // A report of 50 marks the start of a pass: search mode clears the list, and
+            // wireless-test mode resets the found flag before the target MAC is looked for again.
+            if (e.ProgressPercentage == 50)
             {
                 // for Search IpCam function
                 //
