@@ -801,7 +801,7 @@ namespace IP_Wizard_III
                                 if (vm_bPortValid && ValidChecker.m_F_bIsValidIp(vm_sIp, false))
                                 {
                                     BrowsePacket vm_tPacket = new BrowsePacket();
-                                    vm_tPacket.vm_tPayload.vm_nIP_Addr             = DataConverter.m_F_s_IpToStr(vm_sIp);
+                                    vm_tPacket.vm_tPayload.vm_nIP_Addr             = DataConverter.m_F_n_StrToIp(vm_sIp);
                                     // The cast is safe only because the port passed ValidChecker
                                     // or is the default of 80 or 443.
                                     vm_tPacket.vm_tPayload.vm_nWebPort             = (ushort)vm_nPort;

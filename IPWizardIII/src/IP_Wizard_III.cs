@@ -61,7 +61,7 @@ namespace IP_Wizard_III {
         }
 
 
-        public static uint m_F_s_IpToStr(string vm_sIp) {
+        public static uint m_F_n_StrToIp(string vm_sIp) {
             string[] vl_sStr = vm_sIp.Split('.');
             uint[] vl_nIp = new uint[4];
             vl_nIp[3] = Convert.ToUInt32(vl_sStr[3]);
