@@ -789,9 +789,9 @@ namespace IP_Wizard_III
         #endregion
 
         #region Abstraction Layer
-        private HttpConnectPrepareData m_F_t_HttpConnectPrepare_InterfaceUpdate(string m_str, string m_user, string m_password)
+        private HttpConnectPrepareData m_F_t_HttpConnectPrepare_InterfaceUpdate(string m_sMac, string m_user, string m_password)
         {
-            return MC.m_F_s_HttpConnectPrepare(m_str, m_user, m_password);
+            return MC.m_F_s_HttpConnectPrepare(m_sMac, m_user, m_password);
         }
         private httpResponse m_F_t_CgiCommand_InterfaceUpdate(string m_ssProtocol, string m_sIp, int m_nPort, string m_scmd, string m_sUser, string m_sPw, int m_nTimeout = 7000, bool m_bSkipResponse = false)
         {

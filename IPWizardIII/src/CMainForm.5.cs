@@ -99,7 +99,7 @@ partial class CMainForm
 
 
         var tHttpConnectData = m_F_t_HttpConnectPrepare_InterfaceUpdate(
-            m_str: vm_sSelectedItemMac,
+            m_sMac: vm_sSelectedItemMac,
             m_user: vm_sUser,
             m_password: vm_sPw);
 
@@ -421,7 +421,7 @@ partial class CMainForm
 
 
         var tHttpConnectData = m_F_t_HttpConnectPrepare_InterfaceUpdate(
-            m_str: vm_sSelectedItemMac,
+            m_sMac: vm_sSelectedItemMac,
             m_user: vm_sUser,
             m_password: vm_sPw);
     
