@@ -1,1032 +1,174 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using AES_Function;
+using System.Runtime.InteropServices;
+using System.Threading;
 
-namespace IP_Wizard_III
-{
-    /// <summary>
-    /// Collects the IPv4 addresses of the wired and wireless adapters and picks one preferred
-    /// address. The adapter ids are read once, when the object is built. The address list is filled
-    /// only by m_S_ReloadIpList, so call that before any getter or m_F_s_GetAutoInterfaceIp.
-    /// </summary>
-    public class IpSelecter
-    {
-        /// <summary>
-        /// One entry per IPv4 unicast address. An adapter with two IPv4 addresses gives two entries
-        /// that share the same vm_sId.
-        /// </summary>
-        struct NetworkCardIp
-        {
-            public string vm_sId; //network name
-            public bool vm_bIsPhysicalNetworkCard; //is physical network card
-            public string vm_sIp; //IP address
+namespace IP_Wizard_III {
+    static class Program {
+        private static Mutex _mutex;
 
-            public bool vm_bIsDnsEligible;
-            public System.Net.NetworkInformation.NetworkInterfaceType vm_tNetworkInterfaceType;
-            public System.Net.NetworkInformation.OperationalStatus vm_tOperationalStatus;
+        private static int hwnd = 0;
 
-            public string vm_sName;
-        };
-
-        private string[] vm_sAllNetworkCardsId_;
-        private NetworkCardIp[] vm_tTotalIpList;
-
-        public IpSelecter()
-        {
-            // The registry ids are read only here, so adapters installed later are not marked
-            // physical until a new IpSelecter is built.
-            vm_sAllNetworkCardsId_ = this.m_F_s_GetIdOfNetworkCards();
+        enum CommandShow {
+            SW_HIDE = 0,
+            SW_SHOWNORMAL = 1,
+            SW_NORMAL = 1,
+            SW_SHOWMINIMIZED = 2,
+            SW_SHOWMAXIMIZED = 3,
+            SW_MAXIMIZE = 3,
+            SW_SHOWNOACTIVATE = 4,
+            SW_SHOW = 5,
+            SW_MINIMIZE = 6,
+            SW_SHOWMINNOACTIVE = 7,
+            SW_SHOWNA = 8,
+            SW_RESTORE = 9,
+            SW_SHOWDEFAULT = 10,
+            SW_FORCEMINIMIZE = 11,
         }
 
-        /// <summary>
-        /// The index runs over the list from the last reload, from 0 to m_F_n_GetIpListCount() - 1.
-        /// </summary>
-        public string m_F_s_GetIp(int vm_nIndex)
-        {
-            return vm_tTotalIpList[vm_nIndex].vm_sIp;
+        [DllImport("user32")]
+        public static extern int ShowWindow(int hwnd, int nCmdShow);
+
+        [STAThread]
+        static void Main() {
+            bool vl_bAlreadyRunning = m_S_CheckIpwizardIsOpened();
+            if (vl_bAlreadyRunning) return;
+            bool FileExist = false;
+            // Each support file is checked before anything else so a missing file ends startup
+            // with a coded error instead of failing later inside the viewer control or address
+            // control.
+            FileExist = IO.m_b_s_CheckFileExist("CamV.ocx");
+            if (FileExist == false) {
+                MB.m_S_CrashError("Can't not find the CamV.ocx file.", "000000000062");
+                return;
+            }
+            FileExist = IO.m_b_s_CheckFileExist("AxInterop.LorneTra.dll");
+            if (FileExist == false) {
+                MB.m_S_CrashError("Can't not find the AxInterop.LorneTra.dll file.", "000000000074");
+                return;
+            }
+            FileExist = IO.m_b_s_CheckFileExist("Interop.LorneTra.dll");
+            if (FileExist == false) {
+                MB.m_S_CrashError("Can't not find the Interop.LorneTra.dll file.", "000000000075");
+                return;
+            }
+
+            FileExist = IO.m_b_s_CheckFileExist("IPAddressControlLib.dll");
+            if (FileExist == false) {
+                MB.m_S_CrashError("Can't not find the IPAddressControlLib.dll file.", "000000000076");
+                return;
+            }
+
+
+            // The path is wrapped in quotes so regsvr32 gets it as one argument even when the
+            // folder name has spaces; /s suppresses its message boxes.
+            string CamVocxString = "\"" + IO.m_F_s_PathFromApp("CamV.ocx") + "\"";
+            Cmd.Run("regsvr32 /s " + CamVocxString);
+
+
+            FileExist = IO.m_F_b_CheckFileAllExist_StoreIndexData();
+            if (FileExist == false) return;
+
+            FileExist = Customization.m_S_ReadCustomizeFile();
+            if (FileExist == false) return;
+            
+
+            // Small mode must be decided before the resolution check, because that check compares
+            // against vg_nFormHeight, which small mode lowers from 746 to 646.
+            if (m_F_b_UseSmallSize() == true) {
+                GB.SmallSize = true;
+                GB.vg_nFormHeight = GB.vg_nSmallSizeHeight;
+            }
+
+
+            bool ResolutionNotEnough = m_F_b_IsScreenResolutionTooLow();
+            if (ResolutionNotEnough == true) {
+                // Only the message differs: when the primary screen is taller than it is wide, the
+                // 1024x768 hint does not apply.
+                bool isVerticalResolotuin = m_F_b_IsScreenVerticalResolution();
+                if (isVerticalResolotuin == true) {
+                    MB.m_S_Error("Error", "The screen resolution is too low.\nYou need to increase the screen resolution size.");
+                    return;
+                }
+                else {
+                    MB.m_S_Error("Error", "The screen resolution is too low.\nYou need to increase the screen resolution size to be above 1024x768.");
+                    return;
+                }
+            }
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(true);
+            ctrlController vl_Controller = new ctrlController(new CMainForm());
+            Application.Run(vl_Controller.vg_cMainFrom);
         }
 
-        public string m_F_s_GetName(int vm_nIndex)
-        {
-            return vm_tTotalIpList[vm_nIndex].vm_sName;
+        private static int temp_hwnd = 0;
+        private static int HaveBeenHiden(int hwnd) {
+            if (hwnd == 0) hwnd = temp_hwnd;
+            return hwnd;
         }
 
-        public bool m_F_b_IsPhysicalNetworkCard(int vm_nIndex)
-        {
-            return vm_tTotalIpList[vm_nIndex].vm_bIsPhysicalNetworkCard;
-        }
-
-        public int m_F_n_GetIpListCount()
-        {
-            return vm_tTotalIpList.Length;
-        }
-
-        public void m_S_ReloadIpList()
-        {
-            // Replaces the whole snapshot. Indexes taken from the earlier list may point to other
-            // entries afterwards.
-            vm_tTotalIpList = this.m_F_s_GetIpList();
-        }
-
-        private NetworkCardIp[] m_F_s_GetIpList()
-        {
-            List<NetworkCardIp> vm_cNetworkCardIPlist = new List<NetworkCardIp>();
-
-            //獲取本機全部有網路接口的適配器
-            foreach (System.Net.NetworkInformation.NetworkInterface networkInterface in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces())
-            {
-                //本地連接
-                if (networkInterface.NetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Wireless80211 || networkInterface.NetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Ethernet)
-                {
-                    //獲取全部單播IP
-                    foreach (System.Net.NetworkInformation.UnicastIPAddressInformation ip in networkInterface.GetIPProperties().UnicastAddresses)
-                    {
-                        //區分IPv4/IPv6
-                        if (ip.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
-                        {
-                            //是否為實體網路卡
-                            NetworkCardIp vm_cNetworkCardIP = new NetworkCardIp();
-                            // An entry counts as physical only when the interface Id equals one of
-                            // the ServiceName values read from the registry. Every other adapter
-                            // is marked false.
-                            vm_cNetworkCardIP.vm_sId = networkInterface.Id;
-                            vm_cNetworkCardIP.vm_bIsPhysicalNetworkCard = false;
-                            for (int n = 0; n < vm_sAllNetworkCardsId_.Length; n++)
-                            {
-                                if (vm_cNetworkCardIP.vm_sId == vm_sAllNetworkCardsId_[n])
-                                {
-                                    vm_cNetworkCardIP.vm_bIsPhysicalNetworkCard = true;
-                                    break;
-                                }
-                            }
-
-                            //IpInformation
-                            vm_cNetworkCardIP.vm_sIp = ip.Address.ToString();
-                            // m_F_s_SelectInterfaceIpFromList uses this flag to choose between
-                            // several addresses on one adapter.
-                            vm_cNetworkCardIP.vm_bIsDnsEligible = ip.IsDnsEligible;
-                            vm_cNetworkCardIP.vm_tNetworkInterfaceType = networkInterface.NetworkInterfaceType;
-                            vm_cNetworkCardIP.vm_tOperationalStatus = networkInterface.OperationalStatus;
-                            vm_cNetworkCardIP.vm_sName = networkInterface.Name;
-
-                            //add in list
-                            vm_cNetworkCardIPlist.Add(vm_cNetworkCardIP);
-                        }
+        private static bool m_S_CheckIpwizardIsOpened() {
+            bool vl_bCreatedNew;
+            Attribute attribute = Attribute.GetCustomAttribute(System.Reflection.Assembly.GetExecutingAssembly(), typeof(GuidAttribute));
+            string id = ((GuidAttribute)attribute).Value;
+            // The mutex is named after the assembly GUID, so every copy of this build contends for
+            // the same name; vl_bCreatedNew is false when another process already holds it.
+            _mutex = new Mutex(true, id, out vl_bCreatedNew);
+            // Another copy is running: bring its window back with ShowWindow and return true so
+            // Main exits before any file checks or registration.
+            if (vl_bCreatedNew == false) {
+                System.Diagnostics.Process[] process = System.Diagnostics.Process.GetProcessesByName("IP Wizard III");
+                if (process.Length > 0) {
+                    // The list holds this new copy too; its window is the running copy's.
+                    foreach (System.Diagnostics.Process vm_cProcess in process) {
+                        if (vm_cProcess.Id != System.Diagnostics.Process.GetCurrentProcess().Id) hwnd = (int)vm_cProcess.MainWindowHandle;
                     }
+                    hwnd = HaveBeenHiden(hwnd);
+                    ShowWindow(hwnd, Convert.ToInt32(CommandShow.SW_SHOWNORMAL));
                 }
+                return true;
             }
+            // The first copy releases ownership right away but keeps the handle in the static
+            // _mutex, so the named mutex stays in existence for later copies to detect.
+            _mutex.ReleaseMutex();
+            return false;
 
-            //return IpList
-            return vm_cNetworkCardIPlist.ToArray();
         }
 
-        /// <summary>
-        /// Wired adapters are tried before wireless ones, and adapters keep their registry order
-        /// within each pass. The first hit wins, so a usable wired address always beats any
-        /// wireless one. Returns "" when no adapter that is Up gives an address.
-        /// </summary>
-        public string m_F_s_GetAutoInterfaceIp()
-        {
-            List<NetworkCardIp> vm_tprveIpList = new List<NetworkCardIp>();
-
-            for (int i = 0; i < vm_sAllNetworkCardsId_.Length; i++)
-            {
-                // Only adapters listed in the registry are considered, so entries that are not
-                // physical never become the automatic choice.
-                NetworkCardIp[] vm_tIps = this.m_F_t_GetIpByNetworkCardId(vm_sAllNetworkCardsId_[i], vm_tTotalIpList);
-                NetworkCardIp[] vm_tEthernetIps = this.m_F_t_GetEthernetIp(vm_tIps);
-                NetworkCardIp[] vm_tOpretaionalStatusUpIps = this.m_F_t_GetNetworkInterfaceIsUpIp(vm_tEthernetIps);
-                NetworkCardIp? vm_tRemandIp = this.m_F_s_SelectInterfaceIpFromList(vm_tOpretaionalStatusUpIps);
-                if (vm_tRemandIp.HasValue == true)
-                {
-                    vm_tprveIpList.Add(vm_tRemandIp.Value);
-                }
-            }
-
-            // This second pass, for wireless adapters, only matters when no wired adapter gave an
-            // address, because only element 0 is returned.
-            for (int i = 0; i < vm_sAllNetworkCardsId_.Length; i++)
-            {
-                NetworkCardIp[] vm_tIps = this.m_F_t_GetIpByNetworkCardId(vm_sAllNetworkCardsId_[i], vm_tTotalIpList);
-                NetworkCardIp[] vm_tWifiIps = this.m_F_t_GetWirelessIp(vm_tIps);
-                NetworkCardIp[] vm_tOpretaionalStatusUpIps = this.m_F_t_GetNetworkInterfaceIsUpIp(vm_tWifiIps);
-                NetworkCardIp? vm_tRemandIp = this.m_F_s_SelectInterfaceIpFromList(vm_tOpretaionalStatusUpIps);
-                if (vm_tRemandIp.HasValue == true)
-                {
-                    vm_tprveIpList.Add(vm_tRemandIp.Value);
-                }
-            }
-
-            if (vm_tprveIpList.Count == 0)
-            {
-                return "";
-            }
-
-            return vm_tprveIpList[0].vm_sIp;
+        private static bool m_F_b_IsScreenResolutionTooLow() {
+            int width;
+            int height;
+            width = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Width;
+            height = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height;
+            // Too low means either dimension is below the form size (911 by 746, or 911 by 646 in
+            // small mode), so a width under 911 always fails.
+            if (GB.vg_nFormWidth > width) return true;
+            if (GB.vg_nFormHeight > height) return true;
+            return false;
         }
 
-        /// <summary>
-        /// Rules: no entries gives null. Exactly one entry is returned even if it is not DNS
-        /// eligible. With several entries the first DNS-eligible one wins, and if none is eligible
-        /// the result is null.
-        /// </summary>
-        private NetworkCardIp? m_F_s_SelectInterfaceIpFromList(NetworkCardIp[] vm_tIps)
-        {
-
-            if (vm_tIps.Length == 0)
-            {
-                return null;
-            }
-
-            if (vm_tIps.Length == 1)
-            {
-                return vm_tIps[0];
-            }
-
-            for (int i = 0; i < vm_tIps.Length; i++)
-            {
-                if (vm_tIps[i].vm_bIsDnsEligible == true)
-                {
-                    return vm_tIps[i];
-                }
-            }
-
-            return null;
-        }
-
-        private NetworkCardIp[] m_F_t_GetEthernetIp(NetworkCardIp[] vm_tNetworkCardIps)
-        {
-            List<NetworkCardIp> vm_cResult = new List<NetworkCardIp>();
-            for (int i = 0; i < vm_tNetworkCardIps.Length; i++)
-            {
-                if (vm_tNetworkCardIps[i].vm_tNetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Ethernet)
-                {
-                    vm_cResult.Add(vm_tNetworkCardIps[i]);
-                }
-            }
-            return vm_cResult.ToArray();
-        }
-
-        private NetworkCardIp[] m_F_t_GetWirelessIp(NetworkCardIp[] vm_tNetworkCardIps)
-        {
-            List<NetworkCardIp> vm_cResult = new List<NetworkCardIp>();
-            for (int i = 0; i < vm_tNetworkCardIps.Length; i++)
-            {
-                if (vm_tNetworkCardIps[i].vm_tNetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Wireless80211)
-                {
-                    vm_cResult.Add(vm_tNetworkCardIps[i]);
-                }
-            }
-            return vm_cResult.ToArray();
-        }
-
-        private NetworkCardIp[] m_F_t_GetNetworkInterfaceIsUpIp(NetworkCardIp[] vm_tNetworkCardIps)
-        {
-            List<NetworkCardIp> vm_cResult = new List<NetworkCardIp>();
-            for (int i = 0; i < vm_tNetworkCardIps.Length; i++)
-            {
-                if (vm_tNetworkCardIps[i].vm_tOperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up)
-                {
-                    vm_cResult.Add(vm_tNetworkCardIps[i]);
-                }
-            }
-            return vm_cResult.ToArray();
-        }
-
-        /// <summary>
-        /// Keeps the entries of one adapter in the order of the snapshot.
-        /// </summary>
-        private NetworkCardIp[] m_F_t_GetIpByNetworkCardId(string vm_sNetworkCardId, NetworkCardIp[] vm_tIps)
-        {
-            List<NetworkCardIp> vm_cResult = new List<NetworkCardIp>();
-            for (int i = 0; i < vm_tIps.Length; ++i)
-            {
-                if (vm_tIps[i].vm_sId == vm_sNetworkCardId)
-                {
-                    vm_cResult.Add(vm_tIps[i]);
-                }
-            }
-
-            return vm_cResult.ToArray();
-        }
-
-        /// <summary>
-        /// Returns the ServiceName value of every subkey under the NetworkCards registry key.
-        /// Subkeys that cannot be opened, and subkeys without that value, are skipped.
-        /// </summary>
-        private string[] m_F_s_GetIdOfNetworkCards()
-        {
-            Microsoft.Win32.RegistryKey vm_cAllNetworkCardsKey = Microsoft.Win32.Registry.LocalMachine;
-            string vm_sPath = "SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\NetworkCards";
-            Microsoft.Win32.RegistryKey vm_cNetworkCardsKeys;
-            vm_cNetworkCardsKeys = vm_cAllNetworkCardsKey.OpenSubKey(vm_sPath);
-            if (vm_cNetworkCardsKeys == null)
-            {
-                MessageBox.Show("error");
-                return new string[0];
-            }
-
-            //get all network card key
-            string[] vm_sNetworkCardsKeysName = vm_cNetworkCardsKeys.GetSubKeyNames();
-            if (vm_sNetworkCardsKeysName.Length == 0)
-            {
-                MessageBox.Show("error");
-            }
-
-            List<string> vm_sReturnId = new List<string>();
-
-            for (int i = 0; i < vm_sNetworkCardsKeysName.Length; ++i)
-            {
-                string vm_sSingleNetworkCardKeysPath = vm_sPath + "\\" + vm_sNetworkCardsKeysName[i];
-                Microsoft.Win32.RegistryKey vm_cSingleNetworkCardKeys = vm_cAllNetworkCardsKey.OpenSubKey(vm_sSingleNetworkCardKeysPath);
-                if (vm_cSingleNetworkCardKeys != null)
-                {
-                    object vm_oNetworkCardID = vm_cSingleNetworkCardKeys.GetValue("ServiceName");
-                    if (vm_oNetworkCardID != null)
-                    {
-                        // The cast expects ServiceName to be stored as a string value.
-                        vm_sReturnId.Add((string)vm_oNetworkCardID);
-                    }
-                    vm_cSingleNetworkCardKeys.Close();
-                }
-            }
-            vm_cNetworkCardsKeys.Close();
-
-            if (vm_sReturnId.Count == 0)
-            {
-                MessageBox.Show("error");
-            }
-
-            return vm_sReturnId.ToArray();
-        }
-    }
-
-    /// <summary>
-    /// Holds the data of one language: fonts, texts keyed by control name, button bitmaps and saved
-    /// locations. Every load error shows a message and ends the process with exit code 1.
-    /// </summary>
-    public class Clanguage
-    {
-        /// <summary>
-        /// Multiplies each font size read from the file. m_S_initDpi has to run before
-        /// m_S_LoadLanguageFile, or fonts keep the 96 dpi size.
-        /// </summary>
-        private float vm_dDpiRatio = 1;// per normal size (96dpi)
-
-        //Locaion dictionary
-        //format Dictionary<Name, Locaion>
-        private Dictionary<String, System.Drawing.Point> vm_cLocationDictionary = new Dictionary<String, System.Drawing.Point>();
-
-        //Font list
-        List<System.Drawing.Font> vm_cFontList = new List<System.Drawing.Font>();
-
-        //text dictionary
-        //format Dictionary<Key(use this to get text), Text>
-        private Dictionary<String, TText> vm_cLanguageDictionary = new Dictionary<String, TText>();
-
-        //Picture Dictionary
-        //format Dictionary<Key(use this to get picture), Image>
-        private Dictionary<String, System.Drawing.Bitmap> vm_cLanguagePicture = new Dictionary<String, System.Drawing.Bitmap>();
-
-        //text dictionary
-        //format Dictionary<Key(use this to get text), Text>
-        private Dictionary<String, TText> vm_cChineseTraditionalText = new Dictionary<String, TText>();
-
-        //Picture Dictionary
-        //format Dictionary<Key(use this to get picture), Image>
-        private Dictionary<String, System.Drawing.Bitmap> vm_cChineseTraditionalPicture = new Dictionary<String, System.Drawing.Bitmap>();
-
-        public Clanguage()
-        {
-        }
-
-        public void m_S_initDpi(float vm_dDpiRatio_)
-        {
-            vm_dDpiRatio = vm_dDpiRatio_;
-        }
-
-        /// <summary>
-        /// Text is loaded before pictures, and each step clears its own dictionaries first, so
-        /// loading again replaces the earlier language.
-        /// </summary>
-        public void m_S_LoadLanguageFile(int vm_nSelectLangIndex)
-        {
-            this.m_S_LoadLanguageText(vm_nSelectLangIndex);
-            this.m_S_AddAllLanguagePicture(ref vm_cLanguagePicture, vm_nSelectLangIndex);
-        }
-
-        public void m_S_SetLocation(String vm_sTargetName, System.Drawing.Point point_target)
-        {
-            // Dictionary.Add throws ArgumentException when the same name is stored twice.
-            vm_cLocationDictionary.Add(vm_sTargetName, point_target);
-        }
-
-        public System.Drawing.Point m_F_t_GetLocation(String vm_sTargetName)
-        {
-            return vm_cLocationDictionary[vm_sTargetName];
-        }
-
-        /// <summary>
-        /// The file has three sections, each found through its slot in the arrays from
-        /// m_F_b_CheckAESFileIsUsable. Slot 0 holds the fonts, slot 1 the labels and slot 2 the
-        /// buttons. The font section has to load first, because labels and buttons pick fonts by
-        /// index.
-        /// </summary>
-        private void m_S_LoadLanguageText(int vm_nSelectLangIndex)
-        {
-            //check file exist
-            if (IO.m_F_s_CheckLanguageFileExist(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sId) == false)
-            {
-                MB.m_S_CrashError("Lang file:" + IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sId + " is not exsit.", "000000000022");
-                System.Environment.Exit(1);
-            }
-
-            //clear language data dictionary
-            vm_cLanguageDictionary.Clear();
-
-            vm_cFontList.Clear();
-
-            string vm_sFileData = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sLangFilePath;
-            int[] vm_nLineIndex = null;
-            int[] vm_nSentenceNumberPerLine = null;
-            string[] vm_sLineEnd = null;
-            string[] vm_sLineName = null;
-            string[] vm_tFileArray = null;
-
-            IO.m_F_b_CheckAESFileIsUsable(vm_sFileData, out vm_nLineIndex, out vm_nSentenceNumberPerLine, out vm_sLineEnd, out vm_sLineName, out vm_tFileArray);
-
-            //=======================================
-            //load all Font
-            //=======================================
-            int vm_nLoopCounter = 0;
-            // A section can have at most as many steps as the file has lines. Going past that
-            // means its end marker was never found.
-            int vm_nLoopMaxRange = vm_tFileArray.Length;
-
-            int vm_nLineCounter = 0;
-            int vm_nStartIndex = vm_nLineIndex[vm_nLineCounter];
-            int vm_nSentenceNumber = vm_nSentenceNumberPerLine[vm_nLineCounter];
-            string vm_sEndString = vm_sLineEnd[vm_nLineCounter];
-            int vm_nFontDowmCounter = 0;
-
-            vm_nLoopCounter = 0;
-            vm_nLineCounter = 0;
-            vm_nStartIndex = vm_nLineIndex[vm_nLineCounter];
-            vm_nSentenceNumber = vm_nSentenceNumberPerLine[vm_nLineCounter];
-            vm_sEndString = vm_sLineEnd[vm_nLineCounter];
-
-            // The section runs until a line equals the end string. Lines that do not start with
-            // "DATA:" are skipped, and the loop guard below ends the process before the index can
-            // run off the array.
-            for (int i = vm_nStartIndex; vm_tFileArray[i] != vm_sEndString; ++i)
-            {
-                //guard loop var not change
-                ++vm_nLoopCounter;
-                if (vm_nLoopCounter > vm_nLoopMaxRange)
-                {
-                    //show error message
-                    MB.m_S_FileFormatError(vm_sFileData, "Loop too much in" + vm_sLineName[vm_nLineCounter], "000000000023", -1, "N/A");
-                    System.Environment.Exit(1);
-                }
-
-                if (vm_tFileArray[i].Length < 5 || vm_tFileArray[i].Substring(0, 5) != "DATA:")
-                {
-                    continue;
-                }
-
-                string vm_sStrippedDataString = vm_tFileArray[i].Substring(5, vm_tFileArray[i].Length - 5);
-
-                string[] vm_sSplitResult = vm_sStrippedDataString.Split(new char[] { ',' });
-
-                //if sentence range < define than show error message 
-                if (vm_sSplitResult.Length != vm_nSentenceNumber)
-                {
-                    MB.m_S_FileFormatError(vm_sFileData, "data parameter number is diffent form define", "000000000024", i, vm_tFileArray[i]);
-                    System.Environment.Exit(1);
-                }
-
-                //Font sentence
-                //<FontIndex>,<FontFamilyName>,<FontEmSize>,<{FontStyle}>
-
-                //check sentence by sentence if got any error than show error message
-                try
-                {
-                    //"FontIndex"
-                    int vm_nFontIndex = System.Convert.ToInt32(vm_sSplitResult[0]);
-                    // Font indexes must appear as 0, 1, 2 and so on, in order. This makes the list
-                    // position equal the index that label and button lines use.
-                    if (vm_nFontIndex != vm_nFontDowmCounter)
-                    {
-                        MB.m_S_FileFormatError(vm_sFileData, "data parameter context is not correct,\nfont index is not correct.", "000000000025", i, vm_tFileArray[i]);
-                        System.Environment.Exit(1);
-                    }
-
-                    //"vm_sFontFamilyName"
-                    string vm_sFontFamilyName = vm_sSplitResult[1];
-
-                    //"FontEmSize"
-                    float vm_fFontEmSize = System.Convert.ToSingle(vm_sSplitResult[2]);
-                    // Example: a size of 9 with a ratio of 1.5 gives a 13.5 pt font.
-                    vm_fFontEmSize *= vm_dDpiRatio;
-
-                    //"FontStyle"
-                    System.Drawing.FontStyle vm_FontStyle = System.Drawing.FontStyle.Regular;
-                    // Only one style is allowed per font. Combined styles such as Bold and Italic
-                    // cannot be given.
-                    switch (vm_sSplitResult[3])
-                    {
-                        case "Bold":
-                            vm_FontStyle = System.Drawing.FontStyle.Bold;
-                            break;
-                        case "Italic":
-                            vm_FontStyle = System.Drawing.FontStyle.Italic;
-                            break;
-                        case "Regular":
-                            vm_FontStyle = System.Drawing.FontStyle.Regular;
-                            break;
-                        case "Strikeout":
-                            vm_FontStyle = System.Drawing.FontStyle.Strikeout;
-                            break;
-                        case "Underline":
-                            vm_FontStyle = System.Drawing.FontStyle.Underline;
-                            break;
-                        default:
-                            MB.m_S_FileFormatError(vm_sFileData, "data parameter context is not correct,\nfont style is not correct.", "000000000026", i, vm_tFileArray[i]);
-                            System.Environment.Exit(1);
-                            break;
-                    }
-
-                    vm_cFontList.Add(new System.Drawing.Font(vm_sFontFamilyName, vm_fFontEmSize, vm_FontStyle));
-
-                    ++vm_nFontDowmCounter;
-                }
-                catch (Exception ex)
-                {
-                    // A value that does not parse as a number, and a failing Font constructor,
-                    // both end up here.
-                    MB.m_S_FileFormatError(vm_sFileData, "data parameter context is not correct", "000000000027", i, vm_tFileArray[i]);
-                    System.Environment.Exit(1);
-                }
-            }
-
-            //=======================================
-            //load all label in FORM1
-            //=======================================
-            vm_nLoopCounter = 0;
-            vm_nLineCounter = 1;
-            vm_nStartIndex = vm_nLineIndex[vm_nLineCounter];
-            vm_nSentenceNumber = vm_nSentenceNumberPerLine[vm_nLineCounter];
-            vm_sEndString = vm_sLineEnd[vm_nLineCounter];
-
-            for (int i = vm_nStartIndex; vm_tFileArray[i] != vm_sEndString; ++i)
-            {
-                //guard loop var not change
-                ++vm_nLoopCounter;
-                if (vm_nLoopCounter > vm_nLoopMaxRange)
-                {
-                    //show error message
-                    MB.m_S_FileFormatError(vm_sFileData, "Loop too much in " + vm_sLineName[vm_nLineCounter], "000000000028", i, vm_tFileArray[i]);
-                    System.Environment.Exit(1);
-                }
-
-                if (vm_tFileArray[i].Length < 5 || vm_tFileArray[i].Substring(0, 5) != "DATA:")
-                {
-                    continue;
-                }
-
-                string vm_sStrippedDataString = vm_tFileArray[i].Substring(5, vm_tFileArray[i].Length - 5);
-
-                string[] vm_sSplitResult = vm_sStrippedDataString.Split(new char[] { ',' });
-
-                //if sentence range < define than show error message 
-                if (vm_sSplitResult.Length != vm_nSentenceNumber)
-                {
-                    MB.m_S_FileFormatError(vm_sFileData, "data parameter number is diffent form define", "000000000029", i, vm_tFileArray[i]);
-                    System.Environment.Exit(1);
-                }
-
-                //FORM1_LABEL  sentence
-                //<label name>,<text>,<FontIndex>,<Point X>,<Point Y>,<AutoSize>,<Width>,<Height>,<IsRightToLeft>
-
-                //check sentence by sentence if got any error than show error message
-                try
-                {
-                    TText vm_tText = new TText();
-
-                    //"text"
-                    vm_tText.vm_sText = m_F_s_DecodeSpecialSign(vm_sSplitResult[1]);
-
-                    //"FontIndex"
-                    vm_tText.vm_cFont = vm_cFontList[System.Convert.ToInt32(vm_sSplitResult[2])];
-
-                    //"Point"
-                    int vm_nPointX = System.Convert.ToInt32(vm_sSplitResult[3]);
-                    int vm_nPointY = System.Convert.ToInt32(vm_sSplitResult[4]);
-                    vm_tText.vm_cLocaton = new Point(vm_nPointX, vm_nPointY);
-
-                    //"AutoSize"
-                    string vm_sAutoSize = vm_sSplitResult[5];
-                    // m_F_s_Str2Bool ends the process itself on bad input. Its own error code
-                    // shows before the general one in the catch.
-                    Boolean vm_bAutoSize = this.m_F_s_Str2Bool(vm_sFileData, vm_sAutoSize, "data parameter AutoSize is not correct", "000000000068", i, vm_tFileArray[i]);
-                    vm_tText.vm_bIsAutoSize = vm_bAutoSize;
-
-                    //size
-                    int vm_nWidth = System.Convert.ToInt32(vm_sSplitResult[6]);
-                    int vm_nHeight = System.Convert.ToInt32(vm_sSplitResult[7]);
-                    vm_tText.vm_cSize = new Size(vm_nWidth, vm_nHeight);
-
-                    //"IsRightToLeft"
-                    string vm_sIsRightToLeft = vm_sSplitResult[8];
-                    Boolean vm_bIsRightToLeft = this.m_F_s_Str2Bool(vm_sFileData, vm_sIsRightToLeft, "data parameter IsRightToLeft is not correct", "000000000069", i, vm_tFileArray[i]);
-                    vm_tText.vm_sIsRightToLeft = vm_bIsRightToLeft;
-
-                    //"key"
-                    string vm_sKey = vm_sSplitResult[0];
-
-                    // A repeated key throws inside the try, so a duplicate control name ends the
-                    // process. Labels and buttons share this dictionary, so their names must not
-                    // clash either.
-                    vm_cLanguageDictionary.Add(vm_sKey, vm_tText);
-                }
-                catch (Exception ex)
-                {
-                    MB.m_S_FileFormatError(vm_sFileData, "data parameter context is not correct", "000000000030", i, vm_tFileArray[i]);
-                    System.Environment.Exit(1);
-                }
-            }
-
-            //=======================================
-            //load all button
-            //=======================================
-            vm_nLoopCounter = 0;
-            vm_nLineCounter = 2;
-            vm_nStartIndex = vm_nLineIndex[vm_nLineCounter];
-            vm_nSentenceNumber = vm_nSentenceNumberPerLine[vm_nLineCounter];
-            vm_sEndString = vm_sLineEnd[vm_nLineCounter];
-
-            for (int i = vm_nStartIndex; vm_tFileArray[i] != vm_sEndString; ++i)
-            {
-                //guard loop var not change
-                ++vm_nLoopCounter;
-                if (vm_nLoopCounter > vm_nLoopMaxRange)
-                {
-                    //show error message
-                    MB.m_S_FileFormatError(vm_sFileData, "Loop too much in " + vm_sLineName[vm_nLineCounter], "20160711072202", i, vm_tFileArray[i]);
-                    System.Environment.Exit(1);
-                }
-
-                if (vm_tFileArray[i].Length < 5 || vm_tFileArray[i].Substring(0, 5) != "DATA:")
-                {
-                    continue;
-                }
-
-                string vm_sStrippedDataString = vm_tFileArray[i].Substring(5, vm_tFileArray[i].Length - 5);
-
-                string[] vm_sSplitResult = vm_sStrippedDataString.Split(new char[] { ',' });
-
-                //if sentence range < define than show error message 
-                if (vm_sSplitResult.Length != vm_nSentenceNumber)
-                {
-                    MB.m_S_FileFormatError(vm_sFileData, "data parameter number is diffent form define", "20160711072217", i, vm_tFileArray[i]);
-                    System.Environment.Exit(1);
-                }
-
-                //FORM1_BUTTON  sentence
-                //<button name>,<text>,<FontIndex>,<{ContentAlignment}>
-
-                //check sentence by sentence if got any error than show error message
-                try
-                {
-                    TText vm_tText = new TText();
-
-                    //"text"
-                    vm_tText.vm_sText = m_F_s_DecodeSpecialSign(vm_sSplitResult[1]);
-
-                    //"FontIndex"
-                    vm_tText.vm_cFont = vm_cFontList[System.Convert.ToInt32(vm_sSplitResult[2])];
-
-                    //"vm_cContentAlignment"
-                    switch (vm_sSplitResult[3])
-                    {
-                        case "TopLeft":
-                            vm_tText.vm_cContentAlignment = System.Drawing.ContentAlignment.TopLeft;
-                            break;
-                        case "TopCenter":
-                            vm_tText.vm_cContentAlignment = System.Drawing.ContentAlignment.TopCenter;
-                            break;
-                        case "TopRight":
-                            vm_tText.vm_cContentAlignment = System.Drawing.ContentAlignment.TopRight;
-                            break;
-                        case "MiddleLeft":
-                            vm_tText.vm_cContentAlignment = System.Drawing.ContentAlignment.MiddleLeft;
-                            break;
-                        case "MiddleCenter":
-                            vm_tText.vm_cContentAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-                            break;
-                        case "MiddleRight":
-                            vm_tText.vm_cContentAlignment = System.Drawing.ContentAlignment.MiddleRight;
-                            break;
-                        case "BottomLeft":
-                            vm_tText.vm_cContentAlignment = System.Drawing.ContentAlignment.BottomLeft;
-                            break;
-                        case "BottomCenter":
-                            vm_tText.vm_cContentAlignment = System.Drawing.ContentAlignment.BottomCenter;
-                            break;
-                        case "BottomRight":
-                            vm_tText.vm_cContentAlignment = System.Drawing.ContentAlignment.BottomRight;
-                            break;
-                        default:
-                            MB.m_S_FileFormatError(vm_sFileData, "data parameter ContentAlignment is not correct", "20160712113036", i, vm_tFileArray[i]);
-                            System.Environment.Exit(1);
-                            break;
-                    }
-
-                    //"key"
-                    string vm_sKey = vm_sSplitResult[0];
-
-                    // Button keys go into the same dictionary as label keys, so a button must not
-                    // reuse a label name.
-                    vm_cLanguageDictionary.Add(vm_sKey, vm_tText);
-                }
-                catch (Exception ex)
-                {
-                    MB.m_S_FileFormatError(vm_sFileData, "data parameter context is not correct", "20160712113141", i, vm_tFileArray[i]);
-                    System.Environment.Exit(1);
-                }
+        private static bool m_F_b_IsScreenVerticalResolution() {
+            int width = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Width;
+            int height = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height;
+            if (height > width) {
+                return true;
+            } else {
+                return false;
             }
         }
 
-        /// <summary>
-        /// Escapes are first swapped for placeholders and only then resolved, so one result cannot
-        /// be read again as another escape. Example: backslash, backslash, n becomes [[0]]n and
-        /// then a literal backslash followed by n, not a newline. Doing "\\n" first would turn the
-        /// second backslash and the n into a newline. [[dot]] becomes a comma, because a real comma
-        /// would split the field.
-        /// </summary>
-        private string m_F_s_DecodeSpecialSign(string vm_sStr)
-        {
-            vm_sStr = vm_sStr.Replace("\\\\", "[[0]]");
-            vm_sStr = vm_sStr.Replace("\\\"", "[[1]]");
-            vm_sStr = vm_sStr.Replace("\\t", "[[2]]");
-            vm_sStr = vm_sStr.Replace("\\n", "[[3]]");
-
-            vm_sStr = vm_sStr.Replace("[[0]]", "\\");
-            vm_sStr = vm_sStr.Replace("[[1]]", "\"");
-            vm_sStr = vm_sStr.Replace("[[2]]", "\t");
-            vm_sStr = vm_sStr.Replace("[[3]]", "\n");
-
-            vm_sStr = vm_sStr.Replace("[[dot]]", ",");
-            return vm_sStr;
-        }
-
-        private Boolean m_F_s_Str2Bool(String vm_sPath, string vm_sStr, string vm_sErrorReason, string vm_sErrorCode, int vm_nErrorLine, string vm_sErrorText)
-        {
-            // The match ignores case, so "TRUE" and "False" are both accepted.
-            string vm_sStrLower = vm_sStr.ToLower();
-
-            switch (vm_sStrLower)
-            {
-                case "true":
-                    return true;
-                case "false":
-                    return false;
-            }
-
-            MB.m_S_FileFormatError(vm_sPath, vm_sErrorReason, vm_sErrorCode, vm_nErrorLine, vm_sErrorText);
-            System.Environment.Exit(1);
-            // This line is never reached, because Exit ends the process. It only satisfies the
-            // compiler's need for a return value.
-            return true;
-        }
-
-        //search or lan or exit picture is not include in lanf file
-        private void m_S_AddAllLanguagePicture(ref System.Collections.Generic.Dictionary<string, System.Drawing.Bitmap> vm_cLanguagePicture, int vm_nSelectLangIndex)
-        {
-            // All twelve image files are checked before the dictionary is cleared, so a missing
-            // file ends the process before any image is changed.
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sSearchDisablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sSearchEnablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sViewDisablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sViewEnablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sLanDisablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sLanEnablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sWirelessDisablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sWirelessEnablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sExitDisablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sExitEnablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sBatchDisablePath);
-            IO.m_S_checkFileExsit_IfNotExistThenExit(IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sBatchEnablePath);
-
-            //1 Clear all picture in the dictionary
-            vm_cLanguagePicture.Clear();
-
-            string vm_sPath = "";
-
-            // The same password decrypts every image.
-            string vm_sPassword = GB.vg_sPassword;
-
-            //2 save new picture in the dictionary
-            try
-            {
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sSearchEnablePath;
-                System.Drawing.Bitmap vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                // Key names must match what m_F_c_GetPicture is asked for. A disabled image uses
-                // the enabled key with "_disable" added.
-                vm_cLanguagePicture.Add("button_Search", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sViewEnablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_View", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sLanEnablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_LAN", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sWirelessEnablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_Wireless", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sExitEnablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_Exit", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sBatchEnablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_Batch", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sSearchDisablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_Search_disable", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sViewDisablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_View_disable", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sLanDisablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_LAN_disable", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sWirelessDisablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_Wireless_disable", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sExitDisablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_Exit_disable", vm_cPicture);
-
-                vm_sPath = IO.vg_tLangDataList[vm_nSelectLangIndex].vm_sBatchDisablePath;
-                vm_cPicture = AES.AES_DecryptFileToBitmap(vm_sPath, vm_sPassword);
-                vm_cLanguagePicture.Add("button_Batch_disable", vm_cPicture);
-            }
-            catch (Exception Ex)
-            {
-                // vm_sPath holds the last path tried, so the message names the file that failed to
-                // decrypt or load.
-                MB.m_S_CrashError("picture load error\n" + "path:" + vm_sPath, "000000000041");
-                System.Environment.Exit(1);
+        private static bool m_F_b_UseSmallSize() {
+            int height = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height;
+            // Screens under 864 pixels tall get the shorter form; for example 1366x768 switches to
+            // a height of 646, which then passes the height check.
+            if (height < 864) {
+                return true;
+            } else {
+                return false;
             }
         }
 
-        /// <summary>
-        /// An unknown key ends the process instead of returning empty text. The return after Exit
-        /// only satisfies the compiler.
-        /// </summary>
-        public TText m_F_s_GetText(String vm_sTextKey)
-        {
-            if (vm_cLanguageDictionary.ContainsKey(vm_sTextKey) == true)
-            {
-                return vm_cLanguageDictionary[vm_sTextKey];
-            }
-            else
-            {
-                MB.m_S_CrashError("Language load the undefine Key\nKey: " + vm_sTextKey, "000000000070");
-                System.Environment.Exit(1);
-                return new TText();
-            }
-        }
 
-        /// <summary>
-        /// An unknown key throws KeyNotFoundException here, unlike m_F_s_GetText.
-        /// </summary>
-        public System.Drawing.Bitmap m_F_c_GetPicture(String vm_sTextKey, Boolean vm_bEnable)
-        {
-            if (vm_bEnable == true)
-            {
-                return vm_cLanguagePicture[vm_sTextKey];
-            }
-            else
-            {
-                return vm_cLanguagePicture[vm_sTextKey + "_disable"];
-            }
-        }
-    }
-
-    /// <summary>
-    /// Compares ListView rows by one column as dotted IPv4 addresses, as whole numbers or as
-    /// case-insensitive text. The result is inverted for Descending.
-    /// </summary>
-    public class ListViewColumnSorter : System.Collections.IComparer
-    {
-        /// <summary>
-        /// Specifies the column to be sorted
-        /// </summary>
-        private int ColumnToSort;
-        /// <summary>
-        /// Specifies the order in which to sort (i.e. 'Ascending').
-        /// </summary>
-        private SortOrder OrderOfSort;
-        /// <summary>
-        /// Case insensitive comparer object
-        /// </summary>
-        private System.Collections.CaseInsensitiveComparer ObjectCompare;
-        /// <summary>
-        /// Gets or sets the number of the column to which to apply the sorting operation (Defaults to '0').
-        /// </summary>
-        public int SortColumn
-        {
-            set
-            {
-                ColumnToSort = value;
-            }
-            get
-            {
-                return ColumnToSort;
-            }
-        }
-        /// <summary>
-        /// Gets or sets the order of sorting to apply (for example, 'Ascending' or 'Descending').
-        /// </summary>
-        public SortOrder Order
-        {
-            set
-            {
-                OrderOfSort = value;
-            }
-            get
-            {
-                return OrderOfSort;
-            }
-        }
-
-        private ContentType vm_tContentType = ContentType.String;
-        /// <summary>
-        /// Set this together with SortColumn, because the column's text has to fit the chosen type.
-        /// </summary>
-        public ContentType ColumnContentType
-        {
-            set
-            {
-                vm_tContentType = value;
-            }
-            get
-            {
-                return vm_tContentType;
-            }
-        }
-
-        /// <summary>
-        /// Class constructor.  Initializes various elements
-        /// </summary>
-        public ListViewColumnSorter()
-        {
-            m_S_InitListViewColumnSorter();
-        }
-
-        public void m_S_InitListViewColumnSorter()
-        {
-            // Initialize the column to '0'
-            ColumnToSort = 0;
-
-            // Initialize the sort order to 'none'
-            OrderOfSort = SortOrder.None;
-
-            // Initialize the CaseInsensitiveComparer object
-            ObjectCompare = new System.Collections.CaseInsensitiveComparer();
-        }
-
-        /// <summary>
-        /// This method is inherited from the IComparer interface.  
-        /// It compares the two objects passed using a case 
-        /// insensitive comparison.
-        /// </summary>
-        /// <param name="x">First object to be compared</param>
-        /// <param name="y">Second object to be compared</param>
-        /// <returns>The result of the comparison. "0" if equal, 
-        ///          negative if 'x' is less than 'y' and positive
-        ///          if 'x' is greater than 'y'</returns>
-        public int Compare(Object x, Object y)
-        {
-            // Any failure to parse or index returns 0, so rows that cannot be read count as equal
-            // and no exception reaches the ListView sort.
-            try
-            {
-                // Compare the two items
-                int compareResult;
-
-                ListViewItem listviewX, listviewY;
-
-                // Cast the objects to be compared to ListViewItem objects
-                listviewX = (ListViewItem)x;
-                listviewY = (ListViewItem)y;
-
-                if (vm_tContentType == ContentType.IP)
-                {
-                    string[] vm_sIPx = listviewX.SubItems[ColumnToSort].Text.Split('.');
-                    string[] vm_sIPy = listviewY.SubItems[ColumnToSort].Text.Split('.');
-
-                    long vm_nValueX = (long)System.Convert.ToInt32(vm_sIPx[0]) << 24;
-                    vm_nValueX |= (long)System.Convert.ToInt32(vm_sIPx[1]) << 16;
-                    vm_nValueX |= (long)System.Convert.ToInt32(vm_sIPx[2]) << 8;
-                    vm_nValueX |= (long)System.Convert.ToInt32(vm_sIPx[3]);
-
-                    long vm_nValueY = (long)System.Convert.ToInt32(vm_sIPy[0]) << 24;
-                    vm_nValueY |= (long)System.Convert.ToInt32(vm_sIPy[1]) << 16;
-                    vm_nValueY |= (long)System.Convert.ToInt32(vm_sIPy[2]) << 8;
-                    vm_nValueY |= (long)System.Convert.ToInt32(vm_sIPy[3]);
-
-                    compareResult = vm_nValueX.CompareTo(vm_nValueY);
-                }
-                else if (vm_tContentType == ContentType.Number)
-                {
-                    int vm_nValueX = System.Convert.ToInt32(listviewX.SubItems[ColumnToSort].Text);
-                    int vm_nValueY = System.Convert.ToInt32(listviewY.SubItems[ColumnToSort].Text);
-                    // The sign of the difference gives the order, which holds while the difference
-                    // fits in an int.
-                    compareResult = vm_nValueX - vm_nValueY;
-                }
-                else
-                {
-                    // Compare the two items
-                    compareResult = ObjectCompare.Compare(listviewX.SubItems[ColumnToSort].Text, listviewY.SubItems[ColumnToSort].Text);
-                }
-
-                // Calculate correct return value based on object comparison
-                if (OrderOfSort == SortOrder.Ascending)
-                {
-                    // Ascending sort is selected, return normal result of compare operation
-                    return compareResult;
-                }
-                else if (OrderOfSort == SortOrder.Descending)
-                {
-                    // Descending sort is selected, return negative result of compare operation
-                    return (-compareResult);
-                }
-                else
-                {
-                    // Return '0' to indicate they are equal
-                    return 0;
-                }
-            }
-            catch (Exception ex)
-            {
-                // Also reached when the cell text is not a valid IP or number for the chosen
-                // ContentType.
-                return 0;
-            }
-        }
     }
 }
